@@ -1,0 +1,50 @@
+using Domain.Seedwork;
+using Domain.MainBoundedContext.ValueObjects;
+
+namespace Domain.MainBoundedContext.BackOfficeModule.Aggregates.CreditReportQueryAgg
+{
+    /// <summary>
+    /// A credit report request; the returned document is linked through File, with its name, title
+    /// and MIME type kept alongside.
+    /// </summary>
+    public class CreditReportQuery : Entity
+    {
+        public byte Status { get; set; }
+
+        public byte ReportType { get; set; }
+
+        public byte ReportReason { get; set; }
+
+        public byte IdentityType { get; set; }
+
+        public string IdentityNumber { get; set; }
+
+        public string ReferenceNumber { get; set; }
+
+        public string Encoding { get; set; }
+
+        public decimal LoanAmount { get; set; }
+
+        public string FileName { get; set; }
+
+        public string FileTitle { get; set; }
+
+        public string FileDescription { get; set; }
+
+        public string FileMIMEType { get; set; }
+
+        public virtual File File { get; set; }
+
+        public string TransactionId { get; set; }
+
+        public bool HasError { get; set; }
+
+        public string APICode { get; set; }
+
+        public string APICodeDescription { get; set; }
+
+        public string ThirdPartyResponse { get; set; }
+        
+        public string ThirdPartyWalletResponse { get; set; }
+    }
+}

@@ -1,0 +1,116 @@
+using System;
+using System.Linq;
+using Domain.Seedwork;
+using Domain.Seedwork.Specification;
+using Infrastructure.Crosscutting.Framework.Extensions;
+using Infrastructure.Crosscutting.Framework.Utils;
+
+namespace Domain.MainBoundedContext.BackOfficeModule.Aggregates.RefundBatchAgg
+{
+    public static class RefundBatchSpecifications
+    {
+
+        public static Specification<RefundBatch> DefaultSpec()
+        {
+            Specification<RefundBatch> spec = new TrueSpecification<RefundBatch>();
+            return spec;
+        }
+
+        /// <summary>
+        /// Batches in one status created within the date range. Any text also widens the result
+        /// through the batch number clause.
+        /// </summary>
+        public static Specification<RefundBatch> RefundBatchWithStatus(int status , DateTime startDate, DateTime endDate, string text)
+        {
+            // Moves endDate to the end of its day so that batches created later on that day still
+            // fall inside the "<=" bound.
+            endDate = endDate.AdjustTimeSpan();
+            Specification<RefundBatch> spec = new DirectSpecification<RefundBatch>(x => x.CreatedDate >= startDate && x.CreatedDate <= endDate && x.Status == status);
+        
+            if (!string.IsNullOrWhiteSpace(text))
+            {
+
+                Specification<RefundBatch> nameSpec = new DirectSpecification<RefundBatch>(c => c.Branch.Description.Contains(text));
+                Specification<RefundBatch> postingPeriodSpec = new DirectSpecification<RefundBatch>(c => c.PostingPeriod.Description.Contains(text));
+                Specification<RefundBatch> referenceSpec = new DirectSpecification<RefundBatch>(c => c.Reference.Contains(text));
+                Specification<RefundBatch> createdBySpec = new DirectSpecification<RefundBatch>(c => c.CreatedBy.Contains(text));
+                // Text must appear in at least one of branch, posting period, reference or
+                // creator.
+                spec = spec & (nameSpec | postingPeriodSpec | referenceSpec | createdBySpec);
+
+                var batchNumber = 0;
+                if (int.TryParse(text.StripPunctuation(), out batchNumber))
+                {
+                    Specification<RefundBatch> totalSpec = new DirectSpecification<RefundBatch>(x => x.BatchNumber == batchNumber);
+                    // This is OR-ed onto the whole spec, so a numeric text also returns the batch
+                    // with that number whatever its date range or status.
+                    spec = spec | totalSpec;
+                }
+                    
+
+            }
+            return spec;
+        }
+
+		/// <summary>
+		/// Same as RefundBatchWithStatus, but the text is not matched against the posting period
+		/// description.
+		/// </summary>
+		public static Specification<RefundBatch> RefundBatchesWithDateRangeAndStatus(DateTime startDate, DateTime endDate, int status, string text)
+		{
+			endDate = endDate.AdjustTimeSpan();
+			Specification<RefundBatch> spec = new DirectSpecification<RefundBatch>(x => x.CreatedDate >= startDate && x.CreatedDate <= endDate && x.Status == status);
+
+			if (!string.IsNullOrWhiteSpace(text))
+			{
+
+				Specification<RefundBatch> nameSpec = new DirectSpecification<RefundBatch>(c => c.Branch.Description.Contains(text));                
+				Specification<RefundBatch> referenceSpec = new DirectSpecification<RefundBatch>(c => c.Reference.Contains(text));
+				Specification<RefundBatch> createdBySpec = new DirectSpecification<RefundBatch>(c => c.CreatedBy.Contains(text));
+				spec = spec & (nameSpec | referenceSpec | createdBySpec);
+
+				var batchNumber = 0;
+				if (int.TryParse(text.StripPunctuation(), out batchNumber))
+				{
+					Specification<RefundBatch> totalSpec = new DirectSpecification<RefundBatch>(x => x.BatchNumber == batchNumber);
+					// As above, a matching batch number bypasses the date and status conditions.
+					spec = spec | totalSpec;
+				}
+
+
+			}
+			return spec;
+		}
+
+		/// <summary>
+		/// Adds a branch condition to the date and status filter.
+		/// </summary>
+		public static Specification<RefundBatch> RefundBatchesWithDateRangeAndBranch(DateTime startDate, DateTime endDate, Guid branchId,int status, string text)
+		{
+			endDate = endDate.AdjustTimeSpan();
+			Specification<RefundBatch> spec = new DirectSpecification<RefundBatch>(x => x.CreatedDate >= startDate && x.CreatedDate <= endDate && x.BranchId == branchId && x.Status == status);
+
+			if (!string.IsNullOrWhiteSpace(text))
+			{
+
+				Specification<RefundBatch> nameSpec = new DirectSpecification<RefundBatch>(c => c.Branch.Description.Contains(text));
+				Specification<RefundBatch> referenceSpec = new DirectSpecification<RefundBatch>(c => c.Reference.Contains(text));
+				Specification<RefundBatch> createdBySpec = new DirectSpecification<RefundBatch>(c => c.CreatedBy.Contains(text));
+				spec = spec & (nameSpec | referenceSpec | createdBySpec);
+
+				var batchNumber = 0;
+				if (int.TryParse(text.StripPunctuation(), out batchNumber))
+				{
+					Specification<RefundBatch> totalSpec = new DirectSpecification<RefundBatch>(x => x.BatchNumber == batchNumber);
+					// The OR also bypasses the branch condition, so a numeric search can return
+					// batches from other branches.
+					spec = spec | totalSpec;
+				}
+
+
+			}
+			return spec;
+		}
+
+	}
+}

@@ -1,0 +1,24 @@
+using System;
+
+namespace Domain.MainBoundedContext.HumanResourcesModule.Aggregates.PerformanceObjectiveAgg
+{
+    public static class PerformanceObjectiveFactory
+    {
+        /// <summary>
+        /// Unlike CreateDesignation, Guid.Empty is stored as is and not mapped to null. The
+        /// objective starts unlocked, with a local-time CreatedDate.
+        /// </summary>
+        public static PerformanceObjective CreatePerformanceObjective(Guid performancePillarId, Guid employeeId, string description)
+        {
+            var performanceObjective = new PerformanceObjective();
+            performanceObjective.GenerateNewIdentity();
+
+            performanceObjective.PerformancePillarId = performancePillarId;
+            performanceObjective.EmployeeId = employeeId;
+            performanceObjective.Description = description;
+            performanceObjective.CreatedDate = DateTime.Now;
+
+            return performanceObjective;
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using Domain.MainBoundedContext.MessagingModule.Aggregates.MessageGroupAgg;
+using Domain.MainBoundedContext.RegistryModule.Aggregates.BranchAgg;
+using Domain.MainBoundedContext.RegistryModule.Aggregates.CityAgg;
+
+namespace Domain.MainBoundedContext.MessagingModule.Aggregates.MessageGroupTargetAgg
+{
+	public static class MessageGroupTargetFactory
+    {
+		/// <summary>
+		/// Gives the target a new identity and stamps its creation time, so callers never set these
+		/// themselves.
+		/// </summary>
+		public static MessageGroupTarget CreateMessageGroupTarget(Guid messageGroupId, string targetIdentifier)
+		{
+			var messageGroupTarget = new MessageGroupTarget {
+			MessageGroupId = messageGroupId,
+			TargetIdentifier = targetIdentifier};
+			messageGroupTarget.GenerateNewIdentity();
+			// Uses local server time, not UTC.
+			messageGroupTarget.CreatedDate = DateTime.Now;
+			return messageGroupTarget;
+		}
+    }
+}
