@@ -1,6 +1,5 @@
 using System;
 using Domain.Seedwork.Specification;
-using Domain.MainBoundedContext.AccountsModule.Aggregates.CustomerAgg;
 using Infrastructure.Crosscutting.Framework.Extensions;
 using Infrastructure.Crosscutting.Framework.Utils;
 

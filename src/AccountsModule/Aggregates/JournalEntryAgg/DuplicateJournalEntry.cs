@@ -1,14 +1,10 @@
 using System;
 using Domain.Seedwork;
 using System.Data.Entity;
-using System.Runtime.Remoting.Contexts;
-using Domain.MainBoundedContext.AccountsModule.Aggregates.ApprovalAgg;
 using Domain.MainBoundedContext.AccountsModule.Aggregates.ChartOfAccountAgg;
 using Domain.MainBoundedContext.AccountsModule.Aggregates.CustomerAccountAgg;
 using Domain.MainBoundedContext.AccountsModule.Aggregates.JournalAgg;
 using Domain.MainBoundedContext.AccountsModule.Aggregates.LoanProductAgg;
-using Domain.MainBoundedContext.AccountsModule.Aggregates.LoanRestructureAgg;
-using Domain.MainBoundedContext.AccountsModule.Aggregates.LoanWriteOffAgg;
 using Domain.MainBoundedContext.ValueObjects;
 using Domain.Seedwork.Specification;
 using Infrastructure.Crosscutting.Framework.Utils;

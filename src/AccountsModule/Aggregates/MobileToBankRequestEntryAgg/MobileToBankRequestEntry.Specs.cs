@@ -5,7 +5,6 @@ using System.Data.Entity.SqlServer;
 using Domain.MainBoundedContext.ValueObjects;
 using Domain.Seedwork.Specification;
 using Infrastructure.Crosscutting.Framework.Extensions;
-using Infrastructure.Crosscutting.Framework.SortableField;
 using Infrastructure.Crosscutting.Framework.Utils;
 
 namespace Domain.MainBoundedContext.AccountsModule.Aggregates.MobileToBankRequestEntryAgg

@@ -7,7 +7,6 @@ using Domain.MainBoundedContext.AccountsModule.Aggregates.CustomerAccountAgg;
 using System.Linq.Expressions;
 using Infrastructure.Crosscutting.Framework.Extensions;
 using Infrastructure.Crosscutting.Framework.Utils;
-using Domain.MainBoundedContext.AdministrationModule.Aggregates.CreditBatchAgg;
 using Domain.MainBoundedContext.BackOfficeModule.Aggregates.RefundBatchAgg;
 using Domain.MainBoundedContext.RegistryModule.Aggregates.CustomerAgg;
 using Domain.MainBoundedContext.BackOfficeModule.Aggregates.RefundNotificationAgg;

@@ -1,7 +1,6 @@
 using Domain.MainBoundedContext.AdministrationModule.Aggregates.BranchLocationAgg;
 using Domain.MainBoundedContext.ControlModule.Aggregates.DirectPurchaseAgg;
 using Domain.MainBoundedContext.ControlModule.Aggregates.ItemRegisterAgg;
-using Domain.MainBoundedContext.ControlModule.Aggregates.WarehouseAgg;
 using Domain.Seedwork;
 using System;
 

@@ -5,7 +5,6 @@ using Domain.MainBoundedContext.ControlModule.Aggregates.ItemRegisterAgg;
 using Domain.MainBoundedContext.ControlModule.Aggregates.SupplierAgg;
 using Domain.MainBoundedContext.FrontOfficeModule.Aggregates.ExpensePayableEntryAgg;
 using Domain.Seedwork;
-using Domain.Seedwork.ValueObjects;
 using System;
 using System.Collections.Generic;
 

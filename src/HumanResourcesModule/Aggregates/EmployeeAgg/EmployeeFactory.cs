@@ -1,12 +1,7 @@
 using System;
-using Infrastructure.Crosscutting.Framework.Exceptions;
 using Infrastructure.Crosscutting.Framework.Utils;
 using Domain.Seedwork;
 using Domain.MainBoundedContext.ValueObjects;
-using Domain.MainBoundedContext.HumanResourcesModule.Aggregates.ApplicationUserAgg;
-using Infrastructure.Crosscutting.Framework.Security.Cryptography;
-using Domain.MainBoundedContext.HumanResourcesModule.Aggregates.PrivilegeAgg;
-using Domain.MainBoundedContext.HumanResourcesModule.Services;
 
 namespace Domain.MainBoundedContext.HumanResourcesModule.Aggregates.EmployeeAgg
 {

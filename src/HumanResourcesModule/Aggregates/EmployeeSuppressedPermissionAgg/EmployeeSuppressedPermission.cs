@@ -1,11 +1,8 @@
 using System;
 using Domain.MainBoundedContext.AccountsModule.Aggregates.ChartOfAccountAgg;
 using Domain.MainBoundedContext.HumanResourcesModule.Aggregates.EmployeeTemporaryRoleAgg;
-using Domain.MainBoundedContext.PayrollModule.Aggregates.PayrollPeriodAgg;
 using Domain.Seedwork;
 using System.ComponentModel.DataAnnotations;
-using Domain.MainBoundedContext.PayrollModule.Aggregates.ElementResultAgg;
-using Infrastructure.Crosscutting.Framework.Validation;
 
 namespace Domain.MainBoundedContext.HumanResourcesModule.Aggregates.EmployeeSuppressedPermissionAgg
 {

@@ -1,7 +1,5 @@
 using System;
 using Domain.MainBoundedContext.MessagingModule.Aggregates.MessageGroupAgg;
-using Domain.MainBoundedContext.RegistryModule.Aggregates.BranchAgg;
-using Domain.MainBoundedContext.RegistryModule.Aggregates.CityAgg;
 
 namespace Domain.MainBoundedContext.MessagingModule.Aggregates.MessageGroupTargetAgg
 {

@@ -1,5 +1,4 @@
 using Domain.MainBoundedContext.AccountsModule.Aggregates.CommissionAgg;
-using Domain.MainBoundedContext.AccountsModule.Aggregates.SystemTransactionAgg;
 using Domain.Seedwork;
 using System;
 

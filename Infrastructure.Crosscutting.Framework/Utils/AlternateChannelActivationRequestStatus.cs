@@ -1,0 +1,10 @@
+namespace Infrastructure.Crosscutting.Framework.Utils
+{
+    public enum AlternateChannelActivationRequestStatus
+    {
+        Initialized,
+        PostApprovalFailed,
+        PreApprovalFailed,
+        Success
+    }
+}

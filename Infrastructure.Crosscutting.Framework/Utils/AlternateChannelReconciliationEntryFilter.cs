@@ -1,0 +1,30 @@
+namespace Infrastructure.Crosscutting.Framework.Utils
+{
+    public enum AlternateChannelReconciliationEntryFilter
+    {
+        Amount,
+        CustomerAddressLine1,
+        CustomerAddressLine2,
+        CustomerCity,
+        CustomerEmail,
+        CustomerFirstName,
+        CustomerLandLine,
+        CustomerLastName,
+        CustomerMobileLine,
+        CustomerName,
+        CustomerNationalId,
+        CustomerPersonalIdentificationNumber,
+        CustomerPostalCode,
+        CustomerReference1,
+        CustomerReference2,
+        CustomerReference3,
+        CustomerRegistrationNumber,
+        CustomerSerialNumber,
+        CustomerStreet,
+        PrimaryAccountNumber,
+        Reference,
+        Remarks,
+        RetrievalReferenceNumber,
+        SystemTraceAuditNumber
+    }
+}

@@ -1,0 +1,30 @@
+namespace Infrastructure.Crosscutting.Framework.Utils
+{
+    public enum AutoshopReceivableFilter
+    {
+        AccountNumber,
+        Address,
+        AddressLine1,
+        AddressLine2,
+        CustomerSerialNumber,
+        Description,
+        Email,
+        FirstName,
+        IdentityCardNumber,
+        LandLine,
+        LastName,
+        MemberNumber,
+        MobileLine,
+        PersonalFileNumber,
+        PersonalIdentificationNumber,
+        PersonnelName,
+        PostalCode,
+        Reference1,
+        Reference2,
+        Reference3,
+        RegistrationNumber,
+        Remarks,
+        TownCity,
+        VoucherNumber
+    }
+}

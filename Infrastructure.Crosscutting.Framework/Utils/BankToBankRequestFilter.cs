@@ -1,0 +1,15 @@
+namespace Infrastructure.Crosscutting.Framework.Utils
+{
+    public enum BankToBankRequestFilter
+    {
+        BankCode,
+        BranchCode,
+        CreatedBy,
+        DocumentReferenceNumber,
+        ReferenceNumber,
+        Remarks,
+        SerialNumber,
+        TotalValueAmount,
+        TransactionReferenceCode
+    }
+}

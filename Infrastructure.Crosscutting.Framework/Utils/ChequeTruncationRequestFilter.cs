@@ -1,0 +1,33 @@
+namespace Infrastructure.Crosscutting.Framework.Utils
+{
+    public enum ChequeTruncationRequestFilter
+    {
+        AccountHolderNumber,
+        CRAccount,
+        ChequeNumber,
+        DRAccount,
+        Inputter,
+        MICR,
+        QuickCustomerSearchAccountNumber,
+        QuickCustomerSearchAddressLine2,
+        QuickCustomerSearchCity,
+        QuickCustomerSearchEmail,
+        QuickCustomerSearchEntityName,
+        QuickCustomerSearchFirstName,
+        QuickCustomerSearchIdentityCardNumber,
+        QuickCustomerSearchLandLine,
+        QuickCustomerSearchLastName,
+        QuickCustomerSearchMemberNumber,
+        QuickCustomerSearchMobileLine,
+        QuickCustomerSearchPersonalFileNumber,
+        QuickCustomerSearchPersonalNumber,
+        QuickCustomerSearchPostalCode,
+        QuickCustomerSearchReference1,
+        QuickCustomerSearchReference2,
+        QuickCustomerSearchReference3,
+        QuickCustomerSearchRegistrationNumber,
+        QuickCustomerSearhAddressLine1,
+        QuickCustomerSearhStreet,
+        RefNumber
+    }
+}

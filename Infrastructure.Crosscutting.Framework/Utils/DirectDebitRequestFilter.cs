@@ -1,0 +1,31 @@
+namespace Infrastructure.Crosscutting.Framework.Utils
+{
+    public enum DirectDebitRequestFilter
+    {
+        Address1,
+        Address2,
+        CRAccount,
+        City,
+        CustomerAccount,
+        DRAccount,
+        Email,
+        LandLine,
+        MemberNumber,
+        Mobile,
+        NonIndividualName,
+        NonIndividualRegNumber,
+        PersonalFileNumber,
+        PolicyNo,
+        PostalCode,
+        Reference1,
+        Reference2,
+        Reference3,
+        ReferenceNumber,
+        Street,
+        SubscriberID,
+        SubscriberNIC,
+        SubscriberName,
+        SubscriberRefNumber,
+        SubscriberSurname
+    }
+}

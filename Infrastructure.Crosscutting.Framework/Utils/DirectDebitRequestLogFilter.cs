@@ -1,0 +1,43 @@
+namespace Infrastructure.Crosscutting.Framework.Utils
+{
+    public enum DirectDebitRequestLogFilter
+    {
+        AddressAddressLine1,
+        AddressAddressLine2,
+        AddressCity,
+        AddressEmail,
+        AddressLandLine,
+        AddressMobileLine,
+        AddressPostalCode,
+        AddressStreet,
+        CollectionType,
+        Collection_Reference_Number,
+        CustomerAccountNumber,
+        CustomerMemberNumber,
+        CustomerPersonalFileNumber,
+        CustomerPin,
+        CustomerReference1,
+        CustomerReference2,
+        CustomerReference3,
+        EmployerAccountNumber,
+        IndividualFirstName,
+        IndividualIdentityCardNumber,
+        IndividualLastName,
+        Inputter,
+        LoanRef,
+        NonIndividualDescription,
+        NonIndividualRegistrationNumber,
+        OriginatorAccount,
+        OriginatorBankCode,
+        OriginatorCode,
+        PayerAccountNo,
+        PayerBankCode,
+        PayerBranchCode,
+        PayerMobileNumber,
+        PayerName,
+        Policy1,
+        Policy2,
+        Reference,
+        TransactionId
+    }
+}

@@ -1,0 +1,30 @@
+namespace Infrastructure.Crosscutting.Framework.Utils
+{
+    public enum InsuranceClientFilter
+    {
+        AddressLine1,
+        AddressLine2,
+        City,
+        CustomerBranch,
+        CustomerDutyStation,
+        CustomerElectoralZone,
+        CustomerEmployer,
+        Email,
+        IndividualFirstName,
+        IndividualIdentityCardNumber,
+        IndividualLastName,
+        IndividualPersonalIdentificationNumber,
+        IndividualPolicyRef,
+        LandLinePhone,
+        MobilePhone,
+        NationalId,
+        NonIndividualPolicyRef,
+        NonIndividualRegistrationName,
+        NonIndividualRegistrationNumber,
+        PostalCode,
+        Reference1,
+        Reference2,
+        Reference3,
+        Street
+    }
+}

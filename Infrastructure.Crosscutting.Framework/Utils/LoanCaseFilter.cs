@@ -1,0 +1,32 @@
+namespace Infrastructure.Crosscutting.Framework.Utils
+{
+    public enum LoanCaseFilter
+    {
+        AccountNumberEqual,
+        AddressLine1Like,
+        AddressLine2Like,
+        BranchNameLike,
+        CityLike,
+        DisbursmentModeNameLike,
+        DocumentReferenceNumberLike,
+        EmailAddressLike,
+        FirstNameLike,
+        IdentityCardNumberLike,
+        LandPhoneLike,
+        LastNameLike,
+        MemberNumberEqual,
+        MobilePhoneLike,
+        OrganizationNameLike,
+        PersonalIdentificationNumberLike,
+        PostalCodeLike,
+        ProductNameLike,
+        ProductNumberLike,
+        PurposeNameLike,
+        Reference1Like,
+        Reference2Like,
+        Reference3Like,
+        RegistrationNumberLike,
+        SerialNumberLike,
+        StreetLike
+    }
+}

@@ -1,0 +1,8 @@
+namespace Infrastructure.Crosscutting.Framework.Utils
+{
+    public enum MicroCreditGroupMemberType
+    {
+        ExistingCustomer,
+        NewCustomer
+    }
+}

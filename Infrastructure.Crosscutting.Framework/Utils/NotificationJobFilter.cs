@@ -1,0 +1,34 @@
+namespace Infrastructure.Crosscutting.Framework.Utils
+{
+    public enum NotificationJobFilter
+    {
+        Account,
+        AccountSerialNumber,
+        AddressLine1,
+        AddressLine2,
+        AlertTrigger,
+        AlertType,
+        Branch,
+        City,
+        Description,
+        Email,
+        FirstName,
+        HudumaNumber,
+        IDCardNumber,
+        LandLine,
+        LastName,
+        Member,
+        MobileLine,
+        PIN,
+        PersonalFileNumber,
+        PostalCode,
+        PrimaryDescription,
+        Reference,
+        Reference1,
+        Reference2,
+        Reference3,
+        RegistrationNumber,
+        SecondaryDescription,
+        Street
+    }
+}

@@ -1,0 +1,40 @@
+namespace Infrastructure.Crosscutting.Framework.Utils
+{
+    public enum PointOfSaleAgencyFilter
+    {
+        AddressLine1,
+        AddressLine2,
+        AgencyName,
+        AssignedMemberNumber,
+        Branch,
+        BranchDescription,
+        City,
+        CommercialActivity,
+        CorporateDescription,
+        CorporateRegistrationNumber,
+        Description,
+        DutyStation,
+        DutyStationDescription,
+        Email,
+        Employer,
+        EmployerDescription,
+        FirstName,
+        Firstname,
+        HudumaNumber,
+        IdentityCardNumber,
+        IdentityNumber,
+        IndividualDescription,
+        LandLine,
+        LastName,
+        Lastname,
+        MemberNumber,
+        MobileLine,
+        PersonalIdentificationNumber,
+        PostalCode,
+        Reference1,
+        Reference2,
+        Reference3,
+        Registration,
+        Street
+    }
+}

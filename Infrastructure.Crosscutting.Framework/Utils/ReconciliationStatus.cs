@@ -1,0 +1,8 @@
+namespace Infrastructure.Crosscutting.Framework.Utils
+{
+    public enum ReconciliationStatus
+    {
+        Reconciled,
+        Unreconciled
+    }
+}

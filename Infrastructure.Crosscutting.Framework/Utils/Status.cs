@@ -1,0 +1,9 @@
+namespace Infrastructure.Crosscutting.Framework.Utils
+{
+    public enum Status
+    {
+        Authorized,
+        Completed,
+        PendingPosting
+    }
+}

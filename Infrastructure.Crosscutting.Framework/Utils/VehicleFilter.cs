@@ -1,0 +1,34 @@
+namespace Infrastructure.Crosscutting.Framework.Utils
+{
+    public enum VehicleFilter
+    {
+        AccountNumber,
+        AddressLine1,
+        AddressLine2,
+        Branch,
+        City,
+        Description,
+        DutyStation,
+        ElectoralZone,
+        Email,
+        Employer,
+        FirstName,
+        HudumaNumber,
+        IdentityCardNumber,
+        LandLine,
+        LastName,
+        MemberNumber,
+        MembershipClass,
+        MobileLine,
+        Nothing,
+        PersonalFileNumber,
+        PersonalIdentificationNumber,
+        PostalCode,
+        Reference1,
+        Reference2,
+        Reference3,
+        RegistrationNumber,
+        Street,
+        VehicleRegistrationNumber
+    }
+}
