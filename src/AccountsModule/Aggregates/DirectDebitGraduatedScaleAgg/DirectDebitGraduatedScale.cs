@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using Domain.Seedwork;
 using Domain.MainBoundedContext.ValueObjects;
+using Range = Domain.MainBoundedContext.ValueObjects.Range;
 using Domain.MainBoundedContext.AccountsModule.Aggregates.DirectDebitAgg;
 
 namespace Domain.MainBoundedContext.AccountsModule.Aggregates.DirectDebitGraduatedScaleAgg

@@ -1,6 +1,7 @@
 using System;
 using Domain.MainBoundedContext.AccountsModule.Aggregates.LoanProductAgg;
 using Domain.MainBoundedContext.ValueObjects;
+using Range = Domain.MainBoundedContext.ValueObjects.Range;
 using Domain.Seedwork;
 
 namespace Domain.MainBoundedContext.AccountsModule.Aggregates.LoanProductAuxiliaryGuarantorFactorAgg

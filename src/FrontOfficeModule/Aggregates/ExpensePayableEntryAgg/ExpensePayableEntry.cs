@@ -41,7 +41,7 @@ namespace Domain.MainBoundedContext.FrontOfficeModule.Aggregates.ExpensePayableE
         public virtual Domain.MainBoundedContext.AccountsModule.Aggregates.CostCenterAgg.CostCenter CostCenter { get; private set; }
 
         public System.Nullable<System.Guid> RevenueTaxId { get; set; }
-        public virtual Domain.MainBoundedContext.AccountsModule.Aggregates.TaxAgg.Tax RevenueTax { get; private set; }
+        public virtual Domain.MainBoundedContext.AccountsModule.Aggregates.RevenueTaxAgg.RevenueTax RevenueTax { get; private set; }
 
         public int Type { get; set; }
 
@@ -54,6 +54,8 @@ namespace Domain.MainBoundedContext.FrontOfficeModule.Aggregates.ExpensePayableE
         public string Reference { get; set; }
 
         public bool TaxInclusive { get; set; }
+
+        public int Status { get; set; }
 
     }
 }

@@ -1,0 +1,32 @@
+using System;
+using Domain.Seedwork;
+
+namespace Domain.MainBoundedContext.AccountsModule.Aggregates.ChartOfAccountAgg
+{
+    public class ChartOfAccount : Entity
+    {
+        public string AccountName { get; set; }
+        public short AccountType { get; set; }
+        public short AccountCategory { get; set; }
+        public int AccountCode { get; set; }
+        public string AccountReference { get; set; }
+        public bool IsControlAccount { get; set; }
+        public bool IsReconciliationAccount { get; set; }
+        public bool PostAutomaticallyOnly { get; set; }
+        public bool IsConfidential { get; set; }
+        public Guid? CostDistributionRuleId { get; set; }
+        public Guid? CurrencyId { get; set; }
+
+        public Guid? ParentId { get; set; }
+        public virtual ChartOfAccount Parent { get; private set; }
+
+        /// <summary>
+        /// Links the account under its parent; a null parent makes it a root.
+        /// </summary>
+        public void SetParentChartOfAccount(ChartOfAccount parent)
+        {
+            Parent = parent;
+            ParentId = parent == null ? (Guid?)null : parent.Id;
+        }
+    }
+}

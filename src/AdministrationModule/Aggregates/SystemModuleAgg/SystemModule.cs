@@ -1,0 +1,12 @@
+using System;
+using Domain.Seedwork;
+
+namespace Domain.MainBoundedContext.AdministrationModule.Aggregates.SystemModuleAgg
+{
+    public class SystemModule : Entity
+    {
+        public int Code { get; set; }
+        public string Description { get; set; }
+        public bool IsLocked { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+using Domain.Seedwork;
+
+namespace Domain.MainBoundedContext.BackOfficeModule.Aggregates.LoanRequestAgg
+{
+    public class LoanRequest : Entity
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+using Domain.Seedwork;
+
+namespace Domain.MainBoundedContext.FrontOfficeModule.Aggregates.TellerAgg
+{
+    public class Teller : Entity
+    {
+    }
+}

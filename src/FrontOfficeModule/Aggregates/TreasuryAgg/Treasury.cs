@@ -1,0 +1,9 @@
+using System;
+using Domain.Seedwork;
+
+namespace Domain.MainBoundedContext.FrontOfficeModule.Aggregates.TreasuryAgg
+{
+    public class Treasury : Entity
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+using Domain.Seedwork;
+
+namespace Domain.MainBoundedContext.HumanResourcesModule.Aggregates.SalaryPeriodAgg
+{
+    public class SalaryPeriod : Entity
+    {
+    }
+}

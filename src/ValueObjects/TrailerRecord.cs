@@ -1,0 +1,9 @@
+using Domain.Seedwork;
+
+namespace Domain.MainBoundedContext.ValueObjects
+{
+    public class TrailerRecord : ValueObject<TrailerRecord>
+    {
+        public TrailerRecord() { }
+    }
+}
