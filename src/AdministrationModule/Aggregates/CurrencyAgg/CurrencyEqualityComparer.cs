@@ -42,9 +42,9 @@ namespace Domain.MainBoundedContext.AdministrationModule.Aggregates.CurrencyAgg
 
             unchecked
             {
-                // The hash uses only ISONumber, so currencies with the same ISO number always land
-                // in the same bucket. The constant part is 29 * 31 = 899.
-                return (hashSeed * hashMetier) + obj.ISONumber.GetHashCode();
+                // Currencies equal by Id may differ in ISONumber, so only a constant hash keeps
+                // every pair that Equals matches in the same bucket.
+                return hashSeed * hashMetier;
             }
         }
     }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Domain.Seedwork.Specification;
 using System.Data.Entity.SqlServer;
+using Infrastructure.Crosscutting.Framework.Extensions;
 
 namespace Domain.MainBoundedContext.FrontOfficeModule.Aggregates.BankersChequeBookAgg
 {
@@ -49,10 +50,9 @@ namespace Domain.MainBoundedContext.FrontOfficeModule.Aggregates.BankersChequeBo
                 }
             }
 
-            // The text goes to PATINDEX as it was given, so a caller must supply its own
-            // wildcards, as in "%abc%", to match anywhere in a column.
             if (!String.IsNullOrWhiteSpace(text))
             {
+                text = text.SanitizePatIndexInput();
                 ISpecification<BankersChequeBook> textSpec0 = new DirectSpecification<BankersChequeBook>(c =>
                     SqlFunctions.PatIndex(text, c.BankLinkage.BankAccountNumber) > 0);
                 ISpecification<BankersChequeBook> textSpec1 = new DirectSpecification<BankersChequeBook>(c =>
