@@ -25,6 +25,7 @@ namespace Domain.MainBoundedContext.MessagingModule.Aggregates.TicketAgg
                 ReferenceType = (byte)referenceType,
                 Title = title,
                 Description = description,
+                Resolution = resolution,
                 SecondaryDescription = secondaryDescription,
                 CreatedDate = DateTime.Now
             };

@@ -37,9 +37,8 @@ namespace Domain.MainBoundedContext.MorgueModule.Aggregates.MorguePatientAgg
             var hash = 29;
             unchecked
             {
-                // Hashing on SerialNumber alone means two patients with the same card number but
-                // different serials can be equal and still hash differently.
-                hash = (hash * 31) + obj.SerialNumber.GetHashCode();
+                // Hashes the card number ignoring case, so patients equal by card number hash alike.
+                hash = (hash * 31) + System.StringComparer.OrdinalIgnoreCase.GetHashCode(obj.Individual.IdentityCardNumber ?? string.Empty);
             }
             return hash;
         }
