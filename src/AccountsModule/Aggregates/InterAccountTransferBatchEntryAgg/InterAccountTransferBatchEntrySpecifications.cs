@@ -170,7 +170,7 @@ namespace Domain.MainBoundedContext.AccountsModule.Aggregates.InterAccountTransf
         public static Specification<InterAccountTransferBatchEntry> QueableInterAccountTransferBatchEntries(int daysCap)
         {
             Specification<InterAccountTransferBatchEntry> specification =
-                new DirectSpecification<InterAccountTransferBatchEntry>(x => SqlFunctions.DateDiff("DD", SqlFunctions.GetDate(), x.CreatedDate) <= daysCap
+                new DirectSpecification<InterAccountTransferBatchEntry>(x => SqlFunctions.DateDiff("DD", x.CreatedDate, SqlFunctions.GetDate()) <= daysCap
                     && x.Status == (Byte) Status.Authorized && x.InterAccountTransferBatch.Status == (Byte) ApprovalStatus.Authorized);
 
             return specification;

@@ -17,16 +17,15 @@ namespace Domain.MainBoundedContext.MessagingModule.Aggregates.CustomerSurveyEnt
             Specification<CustomerSurveyEntry> spec = new DirectSpecification<CustomerSurveyEntry>(csentry => csentry.SurveyEntry.SurveyId == surveyId);
             if (!string.IsNullOrWhiteSpace(text))
             {
+                text = text.SanitizePatIndexInput();
                 // The int is cast to the enum without checking. An unknown value falls to the
                 // default case, so no text filter is added and every entry of the survey is
                 // returned.
                 switch ((CustomerSurveyEntryFilter)customerSurveyEntryFilter)
                 {
                     case CustomerSurveyEntryFilter.SurveyEntry:
-                        // PATINDEX treats text as a SQL LIKE-style pattern. Without wildcards it
-                        // matches only when the whole column equals the pattern; with "%" around
-                        // it, the text can match anywhere in the column. A null column gives no
-                        // match.
+                        // The sanitized text matches anywhere in the column. A null column gives
+                        // no match.
                         spec &= new DirectSpecification<CustomerSurveyEntry>(x => SqlFunctions.PatIndex(text, x.SurveyEntry.Description) > 0);
                         break;
                     case CustomerSurveyEntryFilter.CustomerSerialNumber:
