@@ -32,13 +32,14 @@ namespace Infrastructure.Crosscutting.Framework.Extensions
 
         /// <summary>
         /// Reduces a full account number, written branch-serial-product ("001-000123-01"), to
-        /// its serial part ("000123"). Text with fewer parts is returned as given.
+        /// its serial part ("000123"); the '%' that SanitizePatIndexInput wraps text in stays
+        /// around it. Text with fewer parts is returned as given.
         /// </summary>
         public static string ExtactAccountNumber(this string text)
         {
-            var parts = text.Split('-');
+            var parts = text.Trim('%').Split('-');
 
-            return parts.Length >= 3 ? parts[1] : text;
+            return parts.Length < 3 ? text : text.StartsWith("%") ? "%" + parts[1] + "%" : parts[1];
         }
 
         public static string ToTitleCase(this string text)
