@@ -1,8 +1,11 @@
 namespace Infrastructure.Crosscutting.Framework.Utils
 {
+    /// <summary>
+    /// Starts at 1, so a status column that a factory leaves at 0 is none of these.
+    /// </summary>
     public enum Status
     {
-        Authorized,
+        Authorized = 1,
         Completed,
         PendingPosting
     }

@@ -73,6 +73,8 @@ namespace Domain.MainBoundedContext.Tests.Jobs
             var stale = Entry(batch.Id, null, null);
             stale.CreatedDate = DateTime.Now.AddDays(-10);
             var unauthorized = Entry(pending.Id, null, null);
+            foreach (var entry in new[] { fresh, stale, unauthorized })
+                entry.Status = (byte)Status.Authorized;
 
             var accrual = Accrual(Guid.NewGuid(), "June");
             accrual.Status = (byte)AccruedInterestBatchStatus.Active;

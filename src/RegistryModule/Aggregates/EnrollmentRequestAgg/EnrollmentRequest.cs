@@ -125,9 +125,9 @@ namespace Domain.MainBoundedContext.RegistryModule.Aggregates.EnrollmentRequestA
 
         public override int GetHashCode(EnrollmentRequest obj)
         {
-            // Hashing on Origin alone gives equal requests the same hash only when their Origin
-            // values match. For example, Origin 2 hashes to 899 + 2 = 901.
-            return unchecked(29 * 31) + obj.Origin.GetHashCode();
+            // Requests equal by Id, card number or registration number may differ in every other
+            // field, so only a constant hash keeps equal requests in the same bucket.
+            return unchecked(29 * 31);
         }
     }
 }
