@@ -99,7 +99,7 @@ namespace Domain.MainBoundedContext.AccountsModule.Aggregates.JournalAgg
         {
             // GETDATE and DATEDIFF run on the database server, so its clock and whole-day
             // boundaries decide the cut.
-            Specification<JournalArchive> spec = new DirectSpecification<JournalArchive>(x => SqlFunctions.DateDiff("DD", SqlFunctions.GetDate(), x.CreatedDate) <= daysCap);
+            Specification<JournalArchive> spec = new DirectSpecification<JournalArchive>(x => SqlFunctions.DateDiff("DD", x.CreatedDate, SqlFunctions.GetDate()) <= daysCap);
             var alternateChannelLogIdSpecs = new List<Specification<JournalArchive>>();
 
             if (alternateChannelLogIds != null)
