@@ -3,6 +3,10 @@ using Domain.Seedwork;
 
 namespace Domain.MainBoundedContext.ValueObjects
 {
+    /// <summary>
+    /// Postal and contact details: address lines, street, postal code, city, email, land line and
+    /// mobile line. Customers, branches, employers, suppliers and many other records hold one.
+    /// </summary>
     public class Address : ValueObject<Address>
     {
         public string AddressLine1 { get; private set; }

@@ -1,5 +1,9 @@
 namespace Domain.MainBoundedContext.ValueObjects
 {
+    /// <summary>
+    /// Holds BaseStatus, whose values ExpensePayable.Status and ExpensePayableEntry.Status are
+    /// compared with.
+    /// </summary>
     public static class Enumerations
     {
         /// <summary>

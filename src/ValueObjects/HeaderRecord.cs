@@ -3,6 +3,10 @@ using Domain.Seedwork;
 
 namespace Domain.MainBoundedContext.ValueObjects
 {
+    /// <summary>
+    /// The header record of an electronic journal file. The journal full-text search matches its
+    /// FileSerialNumber.
+    /// </summary>
     public class HeaderRecord : ValueObject<HeaderRecord>
     {
         public string FileSerialNumber { get; private set; }

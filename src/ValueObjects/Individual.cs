@@ -3,6 +3,11 @@ using Domain.Seedwork;
 
 namespace Domain.MainBoundedContext.ValueObjects
 {
+    /// <summary>
+    /// A person's first and last name, identity card number and Huduma number, held by customers,
+    /// enrollment requests, insurance clients, morgue patients, temporary employees and vehicle
+    /// crew.
+    /// </summary>
     public class Individual : ValueObject<Individual>
     {
         public string FirstName { get; private set; }

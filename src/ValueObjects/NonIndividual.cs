@@ -3,6 +3,11 @@ using Domain.Seedwork;
 
 namespace Domain.MainBoundedContext.ValueObjects
 {
+    /// <summary>
+    /// The name (Description) and registration number of a party that is not a person, held by
+    /// customers, enrollment requests and insurance clients. Company name searches read
+    /// Description.
+    /// </summary>
     public class NonIndividual : ValueObject<NonIndividual>
     {
         public string Description { get; private set; }

@@ -3,10 +3,18 @@ using Domain.Seedwork;
 
 namespace Domain.MainBoundedContext.Aggregates.AuditLogAgg
 {
+    /// <summary>
+    /// An audit record of an event on a table row, with the application user and machine it came
+    /// from. It has no factory; AuditLogSpecifications search it by date and one text field.
+    /// </summary>
     public class AuditLog : Entity
     {
         public string EventType { get; set; }
         public string TableName { get; set; }
+        /// <summary>
+        /// Held as a string, not a Guid; AuditLogWithRecordIdDateRangeAndFullText compares it
+        /// exactly.
+        /// </summary>
         public string RecordID { get; set; }
         public string AdditionalNarration { get; set; }
         public string ApplicationDomainName { get; set; }

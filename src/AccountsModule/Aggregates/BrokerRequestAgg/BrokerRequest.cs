@@ -3,8 +3,16 @@ using Domain.Seedwork;
 
 namespace Domain.MainBoundedContext.AccountsModule.Aggregates.BrokerRequestAgg
 {
+    /// <summary>
+    /// A broker request: customer and point-of-sale terminal, the transaction's type, code, amount
+    /// and card number, the callback payload and the incoming payload in cipher and plain text.
+    /// </summary>
     public class BrokerRequest : Entity
     {
+        /// <summary>
+        /// CustomerId and PointOfSaleTerminalId are null when absent (the factory stores Guid.Empty
+        /// as null); neither has a navigation.
+        /// </summary>
         public Guid? CustomerId { get; set; }
         public Guid? PointOfSaleTerminalId { get; set; }
         public byte TransactionType { get; set; }

@@ -5,8 +5,16 @@ using Domain.Seedwork;
 
 namespace Domain.MainBoundedContext.AccountsModule.Aggregates.CreditBatchAgg
 {
+    /// <summary>
+    /// A numbered batch of credits at a branch, optionally of a CreditType.
+    /// CreditBatchSpecifications selects batches by creation date, Status and Type, and by branch,
+    /// reference, credit type, creator or number.
+    /// </summary>
     public class CreditBatch : Entity
     {
+        /// <summary>
+        /// Status and Type are plain ints matched against the caller's values; no enum names them.
+        /// </summary>
         public int Status { get; set; }
         public Guid BranchId { get; set; }
         public virtual Branch Branch { get; private set; }

@@ -3,6 +3,10 @@ using Domain.Seedwork;
 
 namespace Domain.MainBoundedContext.AccountsModule.Aggregates.CustomerAccountOverdraftProtectionAgg
 {
+    /// <summary>
+    /// An audit record for a customer account overdraft protection: the overdraft limit and
+    /// remarks, with the user and machine details copied from the caller's ServiceHeader.
+    /// </summary>
     public class CustomerAccountOverdraftProtectionHistory : Entity
     {
         public Guid CustomerAccountOverdraftProtectionId { get; set; }

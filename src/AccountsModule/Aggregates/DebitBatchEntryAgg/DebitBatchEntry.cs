@@ -3,6 +3,10 @@ using Domain.Seedwork;
 
 namespace Domain.MainBoundedContext.AccountsModule.Aggregates.DebitBatchEntryAgg
 {
+    /// <summary>
+    /// One line of a debit batch: the customer account it applies to, a Multiplier, a BasisValue
+    /// and a reference. Both keys are plain Guids with no navigation.
+    /// </summary>
     public class DebitBatchEntry : Entity
     {
         public Guid DebitBatchId { get; set; }

@@ -6,10 +6,18 @@ using Domain.Seedwork;
 
 namespace Domain.MainBoundedContext.AccountsModule.Aggregates.InterAccountTransferBatchEntryAgg
 {
+    /// <summary>
+    /// One line of an inter-account transfer batch: an apportioned amount with its from, to and
+    /// component codes, customer and ledger accounts and their contras, descriptions and reference.
+    /// </summary>
     public class InterAccountTransferBatchEntry : Entity
     {
         public Guid InterAccountTransferBatchId { get; set; }
         public virtual InterAccountTransferBatch InterAccountTransferBatch { get; private set; }
+        /// <summary>
+        /// The four account keys are null when not given (the factory turns Guid.Empty into null).
+        /// Only CustomerAccountId and ChartOfAccountId have navigations.
+        /// </summary>
         public Guid? CustomerAccountId { get; set; }
         public virtual CustomerAccount CustomerAccount { get; private set; }
         public Guid? ContraCustomerAccountId { get; set; }
@@ -23,6 +31,10 @@ namespace Domain.MainBoundedContext.AccountsModule.Aggregates.InterAccountTransf
         public string PrimaryDescription { get; set; }
         public string SecondaryDescription { get; set; }
         public string Reference { get; set; }
+        /// <summary>
+        /// Compared with Status values (Completed, Authorized) by the specifications; the factory
+        /// does not set it, so a new entry has 0.
+        /// </summary>
         public int Status { get; set; }
     }
 }

@@ -5,6 +5,10 @@ using Domain.Seedwork;
 
 namespace Domain.MainBoundedContext.AccountsModule.Aggregates.JournalAgg
 {
+    /// <summary>
+    /// A copy of a Journal and its entries, made by JournalExtensions.MaterializeDuplicate with the
+    /// given ExceptionMessage; it keeps the source journal's Id and SequentialId.
+    /// </summary>
     public class DuplicateJournal : Entity
     {
         public Guid? ParentId { get; set; }

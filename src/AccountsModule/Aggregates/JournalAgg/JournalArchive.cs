@@ -5,8 +5,15 @@ using Domain.Seedwork;
 
 namespace Domain.MainBoundedContext.AccountsModule.Aggregates.JournalAgg
 {
+    /// <summary>
+    /// An archived journal header; its lines are JournalEntryArchive rows.
+    /// JournalArchiveSpecifications selects it by creation date and text, or by channel log id.
+    /// </summary>
     public class JournalArchive : Entity
     {
+        /// <summary>
+        /// PostingPeriodId and BranchId are nullable here, unlike on Journal.
+        /// </summary>
         public Guid? PostingPeriodId { get; set; }
         public virtual PostingPeriod PostingPeriod { get; private set; }
         public Guid? BranchId { get; set; }
@@ -24,6 +31,9 @@ namespace Domain.MainBoundedContext.AccountsModule.Aggregates.JournalAgg
         public string EnvironmentMotherboardSerialNumber { get; set; }
         public string EnvironmentProcessorId { get; set; }
         public string EnvironmentIPAddress { get; set; }
+        /// <summary>
+        /// Not nullable here, unlike Journal.AlternateChannelLogId.
+        /// </summary>
         public Guid AlternateChannelLogId { get; set; }
     }
 }

@@ -6,6 +6,10 @@ using Domain.Seedwork;
 
 namespace Domain.MainBoundedContext.AccountsModule.Aggregates.JournalEntryAgg
 {
+    /// <summary>
+    /// One line of a Journal: an amount on a ledger account (ChartOfAccountId) and, optionally, a
+    /// customer account. Bank reconciliation entries may point at it.
+    /// </summary>
     public class JournalEntry : Entity
     {
         public Guid JournalId { get; set; }
@@ -14,7 +18,13 @@ namespace Domain.MainBoundedContext.AccountsModule.Aggregates.JournalEntryAgg
         public virtual ChartOfAccount ChartOfAccount { get; private set; }
         public Guid? CustomerAccountId { get; set; }
         public virtual CustomerAccount CustomerAccount { get; private set; }
+        /// <summary>
+        /// JournalExtensions.CreateCacheKey reads it, but nothing in this library computes it.
+        /// </summary>
         public string IntegrityHash { get; set; }
+        /// <summary>
+        /// ReferenceType and ReferenceId are nullable and are not linked by any navigation.
+        /// </summary>
         public byte? ReferenceType { get; set; }
         public Guid? ReferenceId { get; set; }
         public decimal Amount { get; set; }

@@ -4,6 +4,11 @@ using Domain.Seedwork;
 
 namespace Domain.MainBoundedContext.AdministrationModule.Aggregates.CompanyAgg
 {
+    /// <summary>
+    /// The company record: name, vision, mission and registration details, receipt and statement
+    /// settings, and the audit bypass and enforcement switches. Branches, company working times and
+    /// dashboard settings refer to it.
+    /// </summary>
     public class Company : Entity
     {
         public string Description { get; set; }
@@ -33,12 +38,18 @@ namespace Domain.MainBoundedContext.AdministrationModule.Aggregates.CompanyAgg
         public bool ExcludeChargesInTransactionReceipt { get; set; }
         public double MaximumLoanEligibilityInvestmentsMultiplier { get; set; }
         public byte DefaultCustomerFilter { get; set; }
+        /// <summary>
+        /// Held as a byte, not as text; the factory narrows an int into it.
+        /// </summary>
         public byte CustomerStatementPassword { get; set; }
         public string CustomerStatementFooter { get; set; }
         public bool ExcludeChequeMaturityDateInTransactionReceipt { get; set; }
         public bool TrackGuarantorCommittedInvestments { get; set; }
         public bool ReceiveLoanRequestBeforeLoanRegistration { get; set; }
         public virtual Address Address { get; set; }
+        /// <summary>
+        /// Filled from the factory's payoutRecoveryPriority argument.
+        /// </summary>
         public string RecoveryPriority { get; set; }
         public bool IsWithholdingTaxAgent { get; set; }
         public bool EnforceBudgetControl { get; set; }
@@ -77,8 +88,15 @@ namespace Domain.MainBoundedContext.AdministrationModule.Aggregates.CompanyAgg
         public bool EnforceRelationshipManagerAtLoanApproval { get; set; }
         public short OTPValidityPeriod { get; set; }
         public bool ShowAlternateChannelServiceEnquiryOnDebitCardRegister { get; set; }
+        /// <summary>
+        /// Optional currency key with no navigation here; the factory stores Guid.Empty as null.
+        /// </summary>
         public Guid? CurrencyId { get; set; }
 
+        /// <summary>
+        /// The setter is private and the class has UnLock but no Lock, so nothing here sets it to
+        /// true.
+        /// </summary>
         public bool IsLocked { get; private set; }
 
         public void UnLock()

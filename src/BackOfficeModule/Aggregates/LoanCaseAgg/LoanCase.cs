@@ -8,12 +8,24 @@ using Domain.Seedwork;
 
 namespace Domain.MainBoundedContext.BackOfficeModule.Aggregates.LoanCaseAgg
 {
+    /// <summary>
+    /// A customer's loan case at a branch, under a loan product, purpose and disbursement mode.
+    /// Queue entries, repayments, deductions, deductibles, guarantors and fixed deposit liens refer
+    /// to it.
+    /// </summary>
     public class LoanCase : Entity
     {
+        /// <summary>
+        /// All five keys here are nullable, so any of the navigations may be null when loaded.
+        /// </summary>
         public Guid? CustomerId { get; set; }
         public virtual Customer Customer { get; private set; }
         public Guid? BranchId { get; set; }
         public virtual Branch Branch { get; private set; }
+        /// <summary>
+        /// The disbursement queue search matches a numeric text against SerialNumber and other text
+        /// against DocumentReferenceNumber.
+        /// </summary>
         public int SerialNumber { get; set; }
         public string DocumentReferenceNumber { get; set; }
         public Guid? LoanProductId { get; set; }

@@ -3,9 +3,16 @@ using Domain.Seedwork;
 
 namespace Domain.MainBoundedContext.BackOfficeModule.Aggregates.LoanCaseDeductionAgg
 {
+    /// <summary>
+    /// An amount deducted on a loan case, with its category and tariff type, optionally against a
+    /// customer account, stamped with the user and machine that recorded it.
+    /// </summary>
     public class LoanCaseDeduction : Entity
     {
         public Guid LoanCaseId { get; set; }
+        /// <summary>
+        /// Null means no customer account; the factory stores Guid.Empty as null.
+        /// </summary>
         public Guid? CustomerAccountId { get; set; }
         public byte Category { get; set; }
         public string Description { get; set; }

@@ -3,6 +3,10 @@ using Domain.Seedwork;
 
 namespace Domain.MainBoundedContext.BackOfficeModule.Aggregates.LoanCaseHistoryAgg
 {
+    /// <summary>
+    /// One event in a loan case's history, with an optional amount and remarks, stamped with the
+    /// user and machine that recorded it.
+    /// </summary>
     public class LoanCaseHistory : Entity
     {
         public Guid LoanCaseId { get; set; }

@@ -3,8 +3,17 @@ using Domain.Seedwork;
 
 namespace Domain.MainBoundedContext.BackOfficeModule.Aggregates.LoanGuarantorAgg
 {
+    /// <summary>
+    /// A customer standing as guarantor, with shares, committed shares, amounts guaranteed and
+    /// pledged, an appraisal factor and an approval status. Guarantor substitution entries refer to
+    /// it.
+    /// </summary>
     public class LoanGuarantor : Entity
     {
+        /// <summary>
+        /// CustomerId is the guarantor and is required. The loanee, loan product and loan case keys
+        /// are optional; the factory stores Guid.Empty as null for each.
+        /// </summary>
         public Guid CustomerId { get; set; }
         public Guid? LoaneeCustomerId { get; set; }
         public Guid? LoanProductId { get; set; }

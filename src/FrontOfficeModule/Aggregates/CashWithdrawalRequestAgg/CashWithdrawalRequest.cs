@@ -3,9 +3,16 @@ using Domain.Seedwork;
 
 namespace Domain.MainBoundedContext.FrontOfficeModule.Aggregates.CashWithdrawalRequestAgg
 {
+    /// <summary>
+    /// A request to withdraw cash at a branch, with its type, category, amount and descriptions,
+    /// optionally linked to a customer account and to a ledger account.
+    /// </summary>
     public class CashWithdrawalRequest : Entity
     {
         public Guid BranchId { get; set; }
+        /// <summary>
+        /// Both account keys are optional; the factory stores Guid.Empty as null for each.
+        /// </summary>
         public Guid? CustomerAccountId { get; set; }
         public Guid? ChartOfAccountId { get; set; }
         public byte Type { get; set; }

@@ -5,6 +5,11 @@ using Domain.Seedwork;
 
 namespace Domain.MainBoundedContext.HumanResourcesModule.Aggregates.EmployeeAgg
 {
+    /// <summary>
+    /// An employee, linked to the customer record that holds the person's details, with branch,
+    /// designation and department keys, fund numbers and hire and release dates. Relationship
+    /// managers refer to it.
+    /// </summary>
     public class Employee : Entity
     {
         public Guid CustomerId { get; set; }
@@ -15,6 +20,9 @@ namespace Domain.MainBoundedContext.HumanResourcesModule.Aggregates.EmployeeAgg
         public Guid BranchId { get; set; }
         public Guid DesignationId { get; set; }
         public Guid DepartmentId { get; set; }
+        /// <summary>
+        /// EmployeeTypeId and CostCenterId are optional; the factory stores Guid.Empty as null.
+        /// </summary>
         public Guid? EmployeeTypeId { get; set; }
         public Guid? CostCenterId { get; set; }
         public byte BloodGroup { get; set; }

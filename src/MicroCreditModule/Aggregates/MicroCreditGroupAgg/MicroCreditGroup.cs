@@ -3,8 +3,16 @@ using Domain.Seedwork;
 
 namespace Domain.MainBoundedContext.MicroCreditModule.Aggregates.MicroCreditGroupAgg
 {
+    /// <summary>
+    /// A micro-credit group, linked by id to a customer and a micro-credit officer, with its
+    /// purpose, meetings and membership limits. MicroCreditGroupMember rows belong to it.
+    /// </summary>
     public class MicroCreditGroup : Entity
     {
+        /// <summary>
+        /// Null means no parent. The factory stores it as given, so Guid.Empty is not turned into
+        /// null.
+        /// </summary>
         public Guid? ParentId { get; set; }
         public Guid CustomerId { get; set; }
         public Guid MicroCreditOfficerId { get; set; }

@@ -3,8 +3,17 @@ using Domain.Seedwork;
 
 namespace Domain.MainBoundedContext.RegistryModule.Aggregates.AdhocPopulationRegisterQueryAgg
 {
+    /// <summary>
+    /// An ad hoc query of the population register for one identity, optionally raised from a branch
+    /// or an alternate channel activation request. The factory sets the query fields only; IDNumber
+    /// to RegOffice are not set by it.
+    /// </summary>
     public class AdhocPopulationRegisterQuery : Entity
     {
+        /// <summary>
+        /// Null means none; the factory stores Guid.Empty as null. The same holds for
+        /// AlternateChannelActivationRequestId.
+        /// </summary>
         public Guid? BranchId { get; set; }
         public Guid? AlternateChannelActivationRequestId { get; set; }
         public byte Origin { get; set; }
@@ -12,7 +21,16 @@ namespace Domain.MainBoundedContext.RegistryModule.Aggregates.AdhocPopulationReg
         public string IdentityNumber { get; set; }
         public string IdentitySerialNumber { get; set; }
         public string Remarks { get; set; }
+        /// <summary>
+        /// The third-party search compares it with PopulationRegisterQueryUploadStatus.Successful,
+        /// the full-text search with the int given. The factory leaves it at 0, which that enum
+        /// does not name.
+        /// </summary>
         public int Status { get; set; }
+        /// <summary>
+        /// IDNumber and SerialNumber are columns apart from IdentityNumber and
+        /// IdentitySerialNumber, and the searches have a separate filter for each.
+        /// </summary>
         public string IDNumber { get; set; }
         public string SerialNumber { get; set; }
         public string Gender { get; set; }

@@ -3,6 +3,10 @@ using Domain.Seedwork;
 
 namespace Domain.MainBoundedContext.RegistryModule.Aggregates.AdministrativeDivisionAgg
 {
+    /// <summary>
+    /// A node in the tree of administrative divisions, with a type code and a description. A null
+    /// ParentId marks a top-level division. Enrollment requests may point to one.
+    /// </summary>
     public class AdministrativeDivision : Entity
     {
         public Guid? ParentId { get; set; }

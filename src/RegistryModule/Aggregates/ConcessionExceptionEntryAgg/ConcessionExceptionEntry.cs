@@ -5,6 +5,10 @@ using Domain.Seedwork;
 
 namespace Domain.MainBoundedContext.RegistryModule.Aggregates.ConcessionExceptionEntryAgg
 {
+    /// <summary>
+    /// Lists one customer on a concession exception. Entries of a locked exception do not count in
+    /// the customer-and-credit-type lookup.
+    /// </summary>
     public class ConcessionExceptionEntry : Entity
     {
         public Guid ConcessionExceptionId { get; set; }

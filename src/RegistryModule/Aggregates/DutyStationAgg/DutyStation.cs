@@ -3,6 +3,10 @@ using Domain.Seedwork;
 
 namespace Domain.MainBoundedContext.RegistryModule.Aggregates.DutyStationAgg
 {
+    /// <summary>
+    /// A node in the tree of duty stations, with a code, a type and a description. A null ParentId
+    /// marks a top-level station. Customers and enrollment requests may point to one.
+    /// </summary>
     public class DutyStation : Entity
     {
         public Guid? ParentId { get; set; }

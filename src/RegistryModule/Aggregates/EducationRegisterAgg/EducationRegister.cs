@@ -6,6 +6,10 @@ using Domain.Seedwork;
 
 namespace Domain.MainBoundedContext.RegistryModule.Aggregates.EducationRegisterAgg
 {
+    /// <summary>
+    /// An education session held at a venue within a posting period over a Duration. Attendance is
+    /// recorded through EducationAttendee, and it counts as active until Duration.EndDate passes.
+    /// </summary>
     public class EducationRegister : Entity
     {
         public Guid PostingPeriodId { get; set; }

@@ -4,6 +4,10 @@ using Domain.Seedwork;
 
 namespace Domain.MainBoundedContext.RegistryModule.Aggregates.EnrollmentRequestSignatoryAgg
 {
+    /// <summary>
+    /// A signatory named on an enrollment request, with identity, relationship and address. It
+    /// holds EnrollmentRequestId only, with no navigation to the request.
+    /// </summary>
     public class EnrollmentRequestSignatory : Entity
     {
         public Guid EnrollmentRequestId { get; set; }
