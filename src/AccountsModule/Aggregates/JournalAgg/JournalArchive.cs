@@ -11,12 +11,9 @@ namespace Domain.MainBoundedContext.AccountsModule.Aggregates.JournalAgg
     /// </summary>
     public class JournalArchive : Entity
     {
-        /// <summary>
-        /// PostingPeriodId and BranchId are nullable here, unlike on Journal.
-        /// </summary>
-        public Guid? PostingPeriodId { get; set; }
+        public Guid PostingPeriodId { get; set; }
         public virtual PostingPeriod PostingPeriod { get; private set; }
-        public Guid? BranchId { get; set; }
+        public Guid BranchId { get; set; }
         public virtual Branch Branch { get; private set; }
         public decimal TotalValue { get; set; }
         public string PrimaryDescription { get; set; }
@@ -31,9 +28,6 @@ namespace Domain.MainBoundedContext.AccountsModule.Aggregates.JournalAgg
         public string EnvironmentMotherboardSerialNumber { get; set; }
         public string EnvironmentProcessorId { get; set; }
         public string EnvironmentIPAddress { get; set; }
-        /// <summary>
-        /// Not nullable here, unlike Journal.AlternateChannelLogId.
-        /// </summary>
-        public Guid AlternateChannelLogId { get; set; }
+        public Guid? AlternateChannelLogId { get; set; }
     }
 }

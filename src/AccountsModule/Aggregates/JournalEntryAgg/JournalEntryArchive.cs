@@ -17,12 +17,9 @@ namespace Domain.MainBoundedContext.AccountsModule.Aggregates.JournalEntryAgg
         public virtual JournalArchive JournalArchive { get; private set; }
         public Guid ChartOfAccountId { get; set; }
         public virtual ChartOfAccount ChartOfAccount { get; private set; }
-        /// <summary>
-        /// CustomerAccountId, ReferenceId and ValueDate are not nullable, unlike on JournalEntry.
-        /// </summary>
-        public Guid CustomerAccountId { get; set; }
+        public Guid? CustomerAccountId { get; set; }
         public virtual CustomerAccount CustomerAccount { get; private set; }
-        public Guid ReferenceId { get; set; }
-        public DateTime ValueDate { get; set; }
+        public Guid? ReferenceId { get; set; }
+        public DateTime? ValueDate { get; set; }
     }
 }
