@@ -23,11 +23,13 @@ namespace Infrastructure.Crosscutting.Framework.Extensions
         }
 
         /// <summary>
-        /// Removes punctuation: "1,234" gives "1234".
+        /// Removes punctuation but the current culture's decimal separator, so the result still
+        /// parses as the number it shows: "1,234" gives "1234" and "12,500.50" gives "12500.50".
         /// </summary>
         public static string StripPunctuation(this string text)
         {
-            return new string(text.Where(c => !char.IsPunctuation(c)).ToArray());
+            var decimalSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+            return new string(text.Where(c => !char.IsPunctuation(c) || decimalSeparator.Contains(c)).ToArray());
         }
 
         /// <summary>

@@ -203,6 +203,19 @@ namespace Domain.MainBoundedContext.Tests.Jobs
             Assert.Equal(Ids(orphan), find((RecFilter)99, "UNKNOWN"));
         }
 
+        [Fact]
+        public void ReconciliationAmountSearch_KeepsTheDecimalSeparator()
+        {
+            var period = Guid.NewGuid();
+            var withCents = RecEntry(period, null, "4111", 12500.50m, "cents");
+            var digitsRunTogether = RecEntry(period, null, "4112", 1250050m, "whole");
+            var store = new InMemoryStore();
+            store.Add(withCents, digitsRunTogether);
+
+            Assert.Equal(Ids(withCents), Ids(store.Query(AlternateChannelReconciliationEntrySpecifications.AlternateChannelReconciliationEntryFullText(
+                period, (int)RecFilter.Amount, 12500.50m.ToString("N2")))));
+        }
+
         private static AccruedInterestBatch Accrual(Guid branchId, string reference)
             => AccruedInterestBatchFactory.CreateAccruedInterestBatch(branchId, Guid.NewGuid(), 6, reference, 0);
 

@@ -62,7 +62,7 @@ namespace Domain.MainBoundedContext.Tests.Jobs
             Loan(Guid.NewGuid(), 4, "Salary Advance");
 
             Assert.Equal(new[] { "12 Month Asset Loan", "Emergency Loan" }, Loans(MobileLoanSpecifications.MobileLoanFullText("12")));
-            Assert.Equal(new[] { "Emergency Loan" }, Loans(MobileLoanSpecifications.MobileLoanFullText("1.2")));
+            Assert.Equal(new[] { "Emergency Loan" }, Loans(MobileLoanSpecifications.MobileLoanFullText("1,2")));
             Assert.Equal(3, Loans(MobileLoanSpecifications.MobileLoanFullText(" ")).Length);
         }
     }
