@@ -4,7 +4,10 @@ using Domain.MainBoundedContext.ControlModule.Aggregates.AssetAgg;
 using Domain.MainBoundedContext.ControlModule.Aggregates.AssetDisposalAgg;
 using Domain.MainBoundedContext.ControlModule.Aggregates.DirectPurchaseAgg;
 using Domain.MainBoundedContext.ControlModule.Aggregates.InventoryAgg;
+using Domain.MainBoundedContext.ControlModule.Aggregates.InvoiceAgg;
 using Domain.MainBoundedContext.ControlModule.Aggregates.ItemRegisterAgg;
+using Domain.MainBoundedContext.ControlModule.Aggregates.PurchaseOrderAgg;
+using Domain.MainBoundedContext.ControlModule.Aggregates.PurchaseRequisitionAgg;
 using Domain.MainBoundedContext.ControlModule.Aggregates.QuotationAgg;
 using Domain.MainBoundedContext.ControlModule.Aggregates.RequisitionAgg;
 using Domain.MainBoundedContext.ControlModule.Aggregates.SupplierAgg;
@@ -29,6 +32,13 @@ namespace Domain.MainBoundedContext.Tests.Jobs
         {
             return AssetFactory.CreateAsset(null, null, item.Id, null, null, "SN-" + tagNumber, "Dell", "Latitude",
                 tagNumber, 900m, 900m, 3, 100m, null, "new", 0);
+        }
+
+        private static Department NewDepartment(string description)
+        {
+            var department = new Department { Description = description };
+            department.GenerateNewIdentity();
+            return department;
         }
 
         private static T[] Find<T>(InMemoryStore store, ISpecification<T> specification) where T : Entity
@@ -174,16 +184,14 @@ namespace Domain.MainBoundedContext.Tests.Jobs
         [Fact]
         public void RequisitionsAreFoundByDepartmentTextAndReferenceNumberInTheirDepartment()
         {
-            var finance = new Department { Description = "Finance" };
-            finance.GenerateNewIdentity();
-            var stores = new Department { Description = "Stores" };
-            stores.GenerateNewIdentity();
+            var finance = NewDepartment("Finance");
+            var stores = NewDepartment("Stores");
             var r1 = RequisitionFactory.CreateRequisition(finance.Id, Guid.NewGuid(), Today.AddDays(5), 1, 0, "paper");
             r1.ReferenceNumber = 12;
-            r1.CreatedBy = "clerk 12";
+            r1.CreatedBy = "clerk";
             var r2 = RequisitionFactory.CreateRequisition(finance.Id, Guid.NewGuid(), Today.AddDays(5), 1, 0, "toner");
             r2.ReferenceNumber = 13;
-            r2.CreatedBy = "clerk 12";
+            r2.CreatedBy = "clerk 7";
             var r3 = RequisitionFactory.CreateRequisition(stores.Id, Guid.NewGuid(), Today.AddDays(5), 1, 0, "shelves");
             var r4 = RequisitionFactory.CreateRequisition(finance.Id, Guid.NewGuid(), Today.AddDays(5), 2, 0, "chairs");
 
@@ -194,6 +202,46 @@ namespace Domain.MainBoundedContext.Tests.Jobs
             Assert.Equal(Ids(r1, r2), IdsOf(store, RequisitionSpecifications.RequisitionByRecordStatusWithDateRange(1, "finance", start, Today)));
             Assert.Equal(Ids(r1), IdsOf(store, RequisitionSpecifications.RequisitionByRecordStatusWithDateRange(1, "12", start, Today)));
             Assert.Equal(Ids(r3), IdsOf(store, RequisitionSpecifications.RequisitionByDepartmentIdAndRecordStatusWithDateRange(stores.Id, 1, null, start, Today)));
+        }
+
+        [Fact]
+        public void ReferenceNumbersMatchNumericTextBesideTheOtherAlternatives()
+        {
+            var acme = SupplierFactory.CreateSupplier(Guid.NewGuid(), "Acme", null, 30, null);
+            var order = PurchaseOrderFactory.CreatePurchaseOrder(acme.Id, Guid.NewGuid(), Today, 1, 1);
+            order.ReferenceNumber = 3001;
+            var otherOrder = PurchaseOrderFactory.CreatePurchaseOrder(acme.Id, Guid.NewGuid(), Today, 1, 1);
+            otherOrder.ReferenceNumber = 3002;
+            var invoice = InvoiceFactory.CreateInvoice(acme.Id, 100m, Guid.NewGuid(), "S-1", Today, Today, 1, 1, null, null, null, null, null);
+            invoice.ReferenceNumber = 6001;
+            var otherInvoice = InvoiceFactory.CreateInvoice(acme.Id, 100m, Guid.NewGuid(), "S-2", Today, Today, 1, 1, null, null, null, null, null);
+
+            var store = new InMemoryStore();
+            store.Add(acme, order, otherOrder, invoice, otherInvoice);
+
+            Assert.Equal(Ids(order), IdsOf(store, PurchaseOrderSpecifications.PurchaseOrderFullText("3,001")));
+            Assert.Equal(Ids(order, otherOrder), IdsOf(store, PurchaseOrderSpecifications.PurchaseOrderFullText("ACME")));
+            Assert.Equal(Ids(invoice), IdsOf(store, InvoiceSpecifications.InvoiceFullText("6001")));
+            Assert.Equal(Ids(order), IdsOf(store, PurchaseOrderSpecifications.PurchaseOrderBySupplierIdWithTextAndStatuses(acme.Id, 1, 1, "3001")));
+            Assert.Equal(Ids(order, otherOrder), IdsOf(store, PurchaseOrderSpecifications.PurchaseOrderBySupplierIdWithTextAndStatuses(acme.Id, 1, 1, "PO")));
+        }
+
+        [Fact]
+        public void PurchaseRequisitionSearchesAddTheReferenceNumberOnlyForNumericText()
+        {
+            var finance = NewDepartment("Finance");
+            var stores = NewDepartment("Stores");
+            var unnumbered = PurchaseRequisitionFactory.CreatePurchaseRequisition(finance.Id, Guid.NewGuid(), Today, 1);
+            var numbered = PurchaseRequisitionFactory.CreatePurchaseRequisition(finance.Id, Guid.NewGuid(), Today, 1);
+            numbered.ReferenceNumber = 7;
+            var shelving = PurchaseRequisitionFactory.CreatePurchaseRequisition(stores.Id, Guid.NewGuid(), Today, 1);
+
+            var store = new InMemoryStore();
+            store.Add(finance, stores, unnumbered, numbered, shelving);
+
+            Assert.Equal(Ids(shelving), IdsOf(store, PurchaseRequisitionSpecifications.PurchaseRequisitionFullText("stores")));
+            Assert.Equal(Ids(unnumbered, numbered), IdsOf(store, PurchaseRequisitionSpecifications.PurchaseRequisitionsByDepartmentIdWithText(finance.Id, "urgent")));
+            Assert.Equal(Ids(numbered), IdsOf(store, PurchaseRequisitionSpecifications.PurchaseRequisitionsByDepartmentIdWithText(finance.Id, "7")));
         }
     }
 }

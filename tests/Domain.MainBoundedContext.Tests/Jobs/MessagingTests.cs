@@ -159,12 +159,15 @@ namespace Domain.MainBoundedContext.Tests.Jobs
             var assignee = RelationshipManagerFactory.CreateRelationshipManager(e2.Id, null, (byte)RelationshipManagerType.Employee, null);
             var assigned = TicketFactory.CreateTicket(raiser.Id, assignee.Id, null, 1, 0, 2, 0, 0, "t", "d", null, null);
             var unassigned = TicketFactory.CreateTicket(raiser.Id, null, null, 1, 0, 2, 0, 0, "t", "d", null, null);
+            assigned.ReferenceNumber = 5002;
+            unassigned.ReferenceNumber = 5003;
             var otherStatus = TicketFactory.CreateTicket(raiser.Id, assignee.Id, null, 1, 0, 3, 0, 0, "t", "d", null, null);
             var store = new InMemoryStore();
             store.Add(smith, jones, e1, e2, raiser, assignee, supplierManager, assigned, unassigned, otherStatus);
 
             Assert.Equal(new[] { assigned.Id }, Ids(store, TicketSpecifications.TicketWithCategoryAndStatus(1, 2, Today, Today, "JONES")));
             Assert.Equal(new[] { assigned.Id, unassigned.Id }, Ids(store, TicketSpecifications.TicketWithCategoryAndStatus(1, 2, Today, Today, "smith")));
+            Assert.Equal(new[] { assigned.Id }, Ids(store, TicketSpecifications.TicketWithCategoryAndStatus(1, 2, Today, Today, "5002")));
             Assert.Equal(new[] { assignee.Id }, Ids(store, RelationshipManagerSpecifications.RelationshipManagerFullText("MARY", (int)EmployeeFilter.FirstName, (int)RelationshipManagerType.Employee)));
             Assert.Equal(new[] { supplierManager.Id }, Ids(store, RelationshipManagerSpecifications.RelationshipManagerFullText(null, 0, (int)RelationshipManagerType.Supplier)));
         }

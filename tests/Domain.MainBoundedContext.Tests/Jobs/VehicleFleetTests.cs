@@ -106,12 +106,12 @@ namespace Domain.MainBoundedContext.Tests.Jobs
         }
 
         [Fact]
-        public void Crew_and_disciplinary_searches_narrow_numeric_text_to_the_serial_number()
+        public void Crew_and_disciplinary_searches_match_numeric_text_on_the_serial_number()
         {
             var jane = Owner(1, "Muthoni");
-            var matatu = Vehicle(jane, "KBX 120A");
-            var driver = Crew(matatu, "BDG-12", 12);
-            var conductor = Crew(matatu, "BDG-120", 7);
+            var matatu = Vehicle(jane, "KBX 450A");
+            var driver = Crew(matatu, "BDG-1", 12);
+            var conductor = Crew(matatu, "BDG-2", 7);
             Func<VehiclePersonnel, string, VehiclePersonnelDisciplinaryCase> caseOf = (crew, court) =>
                 VehiclePersonnelDisciplinaryCaseFactory.CreateVehiclePersonnelDisciplinaryCase(crew.Id, Today, "Overloading", court, null, 5000m, 0m, 0m, null, null, null, null, null, null, null);
             var nakuru = caseOf(driver, "Nakuru Law Courts");
@@ -168,6 +168,21 @@ namespace Domain.MainBoundedContext.Tests.Jobs
             Assert.Equal(new[] { active.Id }, Find(VehicleProductSpecifications.VehicleProductWithVehicleId(matatu.Id)));
             Assert.Equal(new[] { locked.Id }, Find(VehicleProductSpecifications.LockedVehicleProductWithVehicleId(matatu.Id)));
             Assert.Equal(new[] { active.Id }, Find(VehicleProductSpecifications.VehicleProductWithRegistrationNumber("kda 001a")));
+        }
+
+        [Fact]
+        public void Vehicle_products_are_narrowed_by_text_in_their_remarks_only_when_it_is_given()
+        {
+            var owner = Owner(9, "Owner");
+            var matatu = Vehicle(owner, "KDA 001A");
+            Func<string, VehicleProduct> link = remarks => VehicleProductFactory.CreateVehicleProduct(matatu.Id, Guid.NewGuid(), Guid.NewGuid(), 250m, remarks, false);
+            var weekly = link("Weekly contribution");
+            var daily = link("Daily contribution");
+            var bare = link(null);
+            store.Add(owner, matatu, weekly, daily, bare);
+
+            Assert.Equal(new[] { weekly.Id }, Find(VehicleProductSpecifications.VehicleProductWithVehicleId(matatu.Id, "WEEKLY")));
+            Assert.Equal(new[] { weekly.Id, daily.Id, bare.Id }, Find(VehicleProductSpecifications.VehicleProductWithVehicleId(matatu.Id, " ")));
         }
     }
 }

@@ -30,10 +30,13 @@ namespace Domain.MainBoundedContext.ControlModule.Aggregates.GoodsDispatchNoteAg
             // Blank or whitespace text adds no condition, so every note matches.
             if (!string.IsNullOrWhiteSpace(text))
             {
-                var refNoSpec = new DirectSpecification<GoodsDispatchNote>(c => c.ReferenceNumber.Equals(text));
-                var departmentSpec = new DirectSpecification<GoodsDispatchNote>(c => c.Department.Description.Contains(text));
+                Specification<GoodsDispatchNote> departmentSpec = new DirectSpecification<GoodsDispatchNote>(c => c.Department.Description.Contains(text));
 
-                specification &= refNoSpec | departmentSpec;
+                int refno = 0;
+                if (Int32.TryParse(text.StripPunctuation(), out refno))
+                    departmentSpec |= new DirectSpecification<GoodsDispatchNote>(c => c.ReferenceNumber == refno);
+
+                specification &= departmentSpec;
             }
 
             return specification;
@@ -59,17 +62,20 @@ namespace Domain.MainBoundedContext.ControlModule.Aggregates.GoodsDispatchNoteAg
                 
 
                 // Text must appear in the department description or in the creator's name.
-                specification &= departmentSpec | createSpec;
+                var textSpec = departmentSpec | createSpec;
 
                 int refno = 0;
 
-                // Punctuation is stripped first, so input such as "1,024" parses as 1024.
+                // Punctuation is stripped first, so input such as "1,024" parses as 1024; the
+                // reference number is then one more alternative.
                 if (Int32.TryParse(text.StripPunctuation(), out refno))
                 {
                     var refnoSpec = new DirectSpecification<GoodsDispatchNote>(x => x.ReferenceNumber == refno);
 
-                    specification &= refnoSpec;
+                    textSpec |= refnoSpec;
                 }
+
+                specification &= textSpec;
             }
             return specification;
         }

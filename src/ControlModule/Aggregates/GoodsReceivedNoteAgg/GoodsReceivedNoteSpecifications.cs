@@ -23,10 +23,13 @@ namespace Domain.MainBoundedContext.ControlModule.Aggregates.GoodsReceivedNoteAg
 
             if (!string.IsNullOrWhiteSpace(text))
             {
-                var spec1 = new DirectSpecification<GoodsReceivedNote>(c => c.ReferenceNumber.Equals(text));
-                var spec2 = new DirectSpecification<GoodsReceivedNote>(c => c.Supplier.Description.Contains(text));
+                Specification<GoodsReceivedNote> spec2 = new DirectSpecification<GoodsReceivedNote>(c => c.Supplier.Description.Contains(text));
 
-                specification &= spec1 | spec2;
+                int reference = 0;
+                if (int.TryParse(text.StripPunctuation(), out reference))
+                    spec2 |= new DirectSpecification<GoodsReceivedNote>(c => c.ReferenceNumber == reference);
+
+                specification &= spec2;
             }
 
             return specification;
@@ -49,18 +52,19 @@ namespace Domain.MainBoundedContext.ControlModule.Aggregates.GoodsReceivedNoteAg
             {
                 var spec1 = new DirectSpecification<GoodsReceivedNote>(c => c.Supplier.Description.Contains(text));
                 var spec2 = new DirectSpecification<GoodsReceivedNote>(c => c.CreatedBy.Contains(text));
-                specification &= spec1 | spec2;
+                var textSpec = spec1 | spec2;
 
-                // When the text, once stripped of punctuation, parses as a whole number, the
-                // filter also requires that reference number. This is combined with AND, on top of
-                // the supplier or creator match.
+                // When the text, once stripped of punctuation, parses as a whole number, that
+                // reference number is one more alternative to the supplier or creator match.
                 int reference = 0;
 
                 if (int.TryParse(text.StripPunctuation(), out reference))
                 {
                     var spec = new DirectSpecification<GoodsReceivedNote>(x => x.ReferenceNumber == reference);
-                    specification &= spec;
+                    textSpec |= spec;
                 }
+
+                specification &= textSpec;
             }
 
             return specification;
@@ -72,9 +76,10 @@ namespace Domain.MainBoundedContext.ControlModule.Aggregates.GoodsReceivedNoteAg
         {
             Specification<GoodsReceivedNote> specification = new DirectSpecification<GoodsReceivedNote>(x => x.SupplierId == supplierId && x.RecordStatus == recordStatus && x.Status == status);
 
-            if (!string.IsNullOrWhiteSpace(text))
+            int reference = 0;
+            if (!string.IsNullOrWhiteSpace(text) && int.TryParse(text.StripPunctuation(), out reference))
             {
-                var spec = new DirectSpecification<GoodsReceivedNote>(c => c.ReferenceNumber.Equals(text));
+                var spec = new DirectSpecification<GoodsReceivedNote>(c => c.ReferenceNumber == reference);
                 specification &= spec;
             }
 

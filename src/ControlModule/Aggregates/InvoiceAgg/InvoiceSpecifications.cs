@@ -16,8 +16,8 @@ namespace Domain.MainBoundedContext.ControlModule.Aggregates.InvoiceAgg
         }
 
         /// <summary>
-        /// With blank text this matches everything. Otherwise it matches on the reference number or
-        /// on the supplier description.
+        /// With blank text this matches everything. Otherwise it matches on the supplier
+        /// description or, when the text parses as a number, on the reference number.
         /// </summary>
         public static Specification<Invoice> InvoiceFullText(string text)
         {
@@ -25,11 +25,13 @@ namespace Domain.MainBoundedContext.ControlModule.Aggregates.InvoiceAgg
 
             if (!String.IsNullOrWhiteSpace(text))
             {
-                var specificationReferenceNumber = new DirectSpecification<Invoice>(c => c.ReferenceNumber.Equals(text));
-                var specificationSupplier = new DirectSpecification<Invoice>(c => c.Supplier.Description.Contains(text));
+                Specification<Invoice> specificationSupplier = new DirectSpecification<Invoice>(c => c.Supplier.Description.Contains(text));
 
-                specification &= ((Specification<Invoice>) specificationReferenceNumber |
-                                   (Specification<Invoice>) specificationSupplier);
+                var referenceNumber = 0;
+                if (Int32.TryParse(text.StripPunctuation(), out referenceNumber))
+                    specificationSupplier |= new DirectSpecification<Invoice>(c => c.ReferenceNumber == referenceNumber);
+
+                specification &= specificationSupplier;
             }
             return specification;
         }
@@ -54,18 +56,20 @@ namespace Domain.MainBoundedContext.ControlModule.Aggregates.InvoiceAgg
                 var specificationSupplier = new DirectSpecification<Invoice>(c => c.Supplier.Description.Contains(text));
                 var specificationUser = new DirectSpecification<Invoice>(c => c.CreatedBy.Contains(text));
 
-                specification &= ((Specification<Invoice>) specificationSupplier | (Specification<Invoice>) specificationUser);
+                var specificationText = (Specification<Invoice>) specificationSupplier | (Specification<Invoice>) specificationUser;
 
                 var referenceNumber = 0;
 
-                // After punctuation is stripped, numeric text also requires an equal
-                // ReferenceNumber, combined by AND.
+                // After punctuation is stripped, numeric text also matches an equal
+                // ReferenceNumber, combined by OR with the text match.
                 if (Int32.TryParse(text.StripPunctuation(), out referenceNumber))
                 {
                     var specificationInvoiceNumber = new DirectSpecification<Invoice>(x => x.ReferenceNumber == referenceNumber);
 
-                    specification &= specificationInvoiceNumber;
+                    specificationText |= specificationInvoiceNumber;
                 }
+
+                specification &= specificationText;
             }
 
             return specification;

@@ -16,8 +16,8 @@ namespace Domain.MainBoundedContext.ControlModule.Aggregates.PurchaseOrderAgg
         }
 
         /// <summary>
-        /// With blank text this matches everything. Otherwise it matches on the reference number or
-        /// on the supplier description.
+        /// With blank text this matches everything. Otherwise it matches on the supplier
+        /// description or, when the text parses as a number, on the reference number.
         /// </summary>
         public static Specification<PurchaseOrder> PurchaseOrderFullText(string text)
         {
@@ -25,13 +25,13 @@ namespace Domain.MainBoundedContext.ControlModule.Aggregates.PurchaseOrderAgg
 
             if (!String.IsNullOrWhiteSpace(text))
             {
-                var specificationReferenceNumber = new DirectSpecification<PurchaseOrder>(c => c.ReferenceNumber.Equals(text));
-                var specificationSupplier = new DirectSpecification<PurchaseOrder>(c => c.Supplier.Description.Contains(text));
+                Specification<PurchaseOrder> specificationSupplier = new DirectSpecification<PurchaseOrder>(c => c.Supplier.Description.Contains(text));
 
-                // The casts make the OR resolve on the Specification base type before it is
-                // combined with the default.
-                specification &= ((Specification<PurchaseOrder>) specificationReferenceNumber |
-                                   (Specification<PurchaseOrder>) specificationSupplier);
+                var referenceNumber = 0;
+                if (Int32.TryParse(text.StripPunctuation(), out referenceNumber))
+                    specificationSupplier |= new DirectSpecification<PurchaseOrder>(c => c.ReferenceNumber == referenceNumber);
+
+                specification &= specificationSupplier;
             }
             return specification;
         }
@@ -57,26 +57,28 @@ namespace Domain.MainBoundedContext.ControlModule.Aggregates.PurchaseOrderAgg
                 var specificationUser = new DirectSpecification<PurchaseOrder>(c => c.CreatedBy.Contains(text));
 
                 // The text must match either the supplier description or the CreatedBy user name.
-                specification &= ((Specification<PurchaseOrder>) specificationSupplier | (Specification<PurchaseOrder>) specificationUser);
+                var specificationText = (Specification<PurchaseOrder>) specificationSupplier | (Specification<PurchaseOrder>) specificationUser;
 
                 var referenceNumber = 0;
 
                 // Punctuation is stripped first, so "1,234" parses as 1234. When the text parses,
-                // the reference number is ANDed on as well, alongside the text match.
+                // the reference number is one more alternative to the text match.
                 if (Int32.TryParse(text.StripPunctuation(), out referenceNumber))
                 {
                     var specificationInvoiceNumber = new DirectSpecification<PurchaseOrder>(x => x.ReferenceNumber == referenceNumber);
 
-                    specification &= specificationInvoiceNumber;
+                    specificationText |= specificationInvoiceNumber;
                 }
+
+                specification &= specificationText;
             }
 
             return specification;
         }
 
         /// <summary>
-        /// Narrows orders by supplier and both statuses. Non-blank text adds a reference number
-        /// condition.
+        /// Narrows orders by supplier and both statuses. Text that parses as a number adds a
+        /// reference number condition.
         /// </summary>
         public static ISpecification<PurchaseOrder> PurchaseOrderBySupplierIdWithTextAndStatuses(Guid supplierId, 
                                                                                             int recordStatus,
@@ -87,9 +89,10 @@ namespace Domain.MainBoundedContext.ControlModule.Aggregates.PurchaseOrderAgg
                 DirectSpecification<PurchaseOrder>(x => x.SupplierId == supplierId && x.RecordStatus == recordStatus
                                                         && x.Status == status);
 
-            if (!String.IsNullOrWhiteSpace(text))
+            var referenceNumber = 0;
+            if (!String.IsNullOrWhiteSpace(text) && Int32.TryParse(text.StripPunctuation(), out referenceNumber))
             {
-                var specificationReferenceNumber = new DirectSpecification<PurchaseOrder>(c => c.ReferenceNumber.Equals(text));
+                var specificationReferenceNumber = new DirectSpecification<PurchaseOrder>(c => c.ReferenceNumber == referenceNumber);
 
                 specification &= specificationReferenceNumber;
             }

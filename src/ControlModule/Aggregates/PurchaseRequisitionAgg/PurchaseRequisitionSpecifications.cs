@@ -18,17 +18,15 @@ namespace Domain.MainBoundedContext.ControlModule.Aggregates.PurchaseRequisition
             Specification<PurchaseRequisition> specification = DefaultSpec();
             if (!string.IsNullOrWhiteSpace(text))
             {
+                Specification<PurchaseRequisition> purchaseRequisitionSpecification1 = new DirectSpecification<PurchaseRequisition>(c => c.Department.Description.Contains(text));
+
                 var referenceNumber = 0;
-                // The TryParse result is ignored. When the text is not a number, referenceNumber
-                // stays 0, and this clause then matches requisitions whose ReferenceNumber is 0.
-                int.TryParse(text.StripPunctuation(), out referenceNumber);
+                // The two clauses are ORed: a requisition matches on either its department
+                // description or, when the text parses as a number, its reference number.
+                if (int.TryParse(text.StripPunctuation(), out referenceNumber))
+                    purchaseRequisitionSpecification1 |= new DirectSpecification<PurchaseRequisition>(c => c.ReferenceNumber == referenceNumber);
 
-                DirectSpecification<PurchaseRequisition> purchaseRequisitionSpecification = new DirectSpecification<PurchaseRequisition>(c => c.ReferenceNumber == referenceNumber);
-                DirectSpecification<PurchaseRequisition> purchaseRequisitionSpecification1 = new DirectSpecification<PurchaseRequisition>(c => c.Department.Description.Contains(text));
-
-                // The two clauses are ORed: a requisition matches on either its reference number
-                // or its department description.
-                specification &= purchaseRequisitionSpecification | purchaseRequisitionSpecification1;
+                specification &= purchaseRequisitionSpecification1;
             }
 
             return specification;
@@ -51,17 +49,18 @@ namespace Domain.MainBoundedContext.ControlModule.Aggregates.PurchaseRequisition
 
                 // Department description and creator name are ORed together, and the group is
                 // ANDed onto the date and status filter.
-                specification &= purchaseRequisitionSpecification | purchaseRequisitionSpecification1;
+                var textSpecification = purchaseRequisitionSpecification | purchaseRequisitionSpecification1;
 
                 var referenceNumber = 0;
                 // The reference-number clause is only added when the stripped text parses as a
-                // number. It is ANDed, not ORed, so a numeric search must also match the
-                // department or creator text above.
+                // number. It is ORed into the group, so the date and status filter still holds.
                 if (int.TryParse(text.StripPunctuation(), out referenceNumber))
                 {
                     DirectSpecification<PurchaseRequisition> purchaseRequisition = new DirectSpecification<PurchaseRequisition>(x => x.ReferenceNumber == referenceNumber);
-                    specification &= purchaseRequisition;
+                    textSpecification |= purchaseRequisition;
                 }
+
+                specification &= textSpecification;
             }
 
             return specification;
@@ -83,14 +82,16 @@ namespace Domain.MainBoundedContext.ControlModule.Aggregates.PurchaseRequisition
                 DirectSpecification<PurchaseRequisition> purchaseRequisitionSpecification = new DirectSpecification<PurchaseRequisition>(c => c.Department.Description.Contains(text));
                 DirectSpecification<PurchaseRequisition> purchaseRequisitionSpecification1 = new DirectSpecification<PurchaseRequisition>(c => c.CreatedBy.Contains(text));
 
-                specification &= purchaseRequisitionSpecification | purchaseRequisitionSpecification1;
+                var textSpecification = purchaseRequisitionSpecification | purchaseRequisitionSpecification1;
 
                 var referenceNumber = 0;
                 if (int.TryParse(text.StripPunctuation(), out referenceNumber))
                 {
                     DirectSpecification<PurchaseRequisition> purchaseRequisition = new DirectSpecification<PurchaseRequisition>(x => x.ReferenceNumber == referenceNumber);
-                    specification &= purchaseRequisition;
+                    textSpecification |= purchaseRequisition;
                 }
+
+                specification &= textSpecification;
             }
 
             return specification;
@@ -103,12 +104,12 @@ namespace Domain.MainBoundedContext.ControlModule.Aggregates.PurchaseRequisition
             if (!string.IsNullOrWhiteSpace(text))
             {
                 var referenceNumber = 0;
-                // The parse result is ignored. A non-numeric text leaves 0, so the search then
-                // matches only requisitions whose ReferenceNumber is 0.
-                int.TryParse(text.StripPunctuation(), out referenceNumber);
-
-                DirectSpecification<PurchaseRequisition> purchaseRequisitionSpecification = new DirectSpecification<PurchaseRequisition>(c => c.ReferenceNumber == referenceNumber);
-                specification &= purchaseRequisitionSpecification;
+                // A non-numeric text adds no reference-number condition.
+                if (int.TryParse(text.StripPunctuation(), out referenceNumber))
+                {
+                    DirectSpecification<PurchaseRequisition> purchaseRequisitionSpecification = new DirectSpecification<PurchaseRequisition>(c => c.ReferenceNumber == referenceNumber);
+                    specification &= purchaseRequisitionSpecification;
+                }
             }
 
             return specification;

@@ -1,4 +1,5 @@
 using Domain.Seedwork.Specification;
+using Infrastructure.Crosscutting.Framework.Extensions;
 using Infrastructure.Crosscutting.Framework.Utils;
 using System;
 using System.Linq.Expressions;
@@ -19,14 +20,16 @@ namespace Domain.MainBoundedContext.ControlModule.Aggregates.QuotationAgg
         }
 
         /// <summary>
-        /// Blank reference returns the true specification, which matches every quotation.
+        /// Blank reference, or one that is not a number, returns the true specification, which
+        /// matches every quotation.
         /// </summary>
         public static Specification<Quotation> QuotationByReferenceNumber(string reference)
         {
             Specification<Quotation> specification = DefaultSpec();
-            if (!string.IsNullOrWhiteSpace(reference))
+            var number = 0;
+            if (!string.IsNullOrWhiteSpace(reference) && int.TryParse(reference.StripPunctuation(), out number))
             {
-                var spec1 = new DirectSpecification<Quotation>(c => c.ReferenceNumber.Equals(reference));
+                var spec1 = new DirectSpecification<Quotation>(c => c.ReferenceNumber == number);
                 specification &= (spec1);
             }
             return specification;

@@ -28,11 +28,15 @@ namespace Domain.MainBoundedContext.ControlModule.Aggregates.RequisitionAgg
             Specification<Requisition> specification = DefaultSpec();
             if (!string.IsNullOrWhiteSpace(text))
             {
-                var spec1 = new DirectSpecification<Requisition>(c => c.ReferenceNumber.Equals(text));
-                var spec2 = new DirectSpecification<Requisition>(c => c.Department.Description.Contains(text));
+                Specification<Requisition> spec2 = new DirectSpecification<Requisition>(c => c.Department.Description.Contains(text));
+
+                // Text that parses as a number, punctuation stripped, may also be the reference number.
+                var number = 0;
+                if (int.TryParse(text.StripPunctuation(), out number))
+                    spec2 |= new DirectSpecification<Requisition>(c => c.ReferenceNumber == number);
 
                 // Matches if either condition holds; the result is then ANDed onto the default.
-                specification &= (spec1 | spec2);
+                specification &= spec2;
             }
             return specification;
         }
@@ -53,18 +57,18 @@ namespace Domain.MainBoundedContext.ControlModule.Aggregates.RequisitionAgg
                 var itemSpec1 = new DirectSpecification<Requisition>(c => c.Department.Description.Contains(text));
                 var itemSpec2 = new DirectSpecification<Requisition>(c => c.CreatedBy.Contains(text));
                 // Text must appear in the department description or in CreatedBy.
-                specification &= (itemSpec1 | itemSpec2);
+                var textSpec = itemSpec1 | itemSpec2;
 
                 //there is numeric
                 var number = 0;
-                // Numeric text is an extra AND condition, so a row must match the text search and
-                // the reference number. For example, "12" matches only rows whose description or
-                // creator contains "12" and whose reference is 12.
+                // Numeric text is one more alternative: "12" also matches the row whose reference
+                // is 12, within the date range and status.
                 if (int.TryParse(text.StripPunctuation(), out number))
                 {
                     var spec1 = new DirectSpecification<Requisition>(x => x.ReferenceNumber == number);
-                    specification &= (spec1);
+                    textSpec |= (spec1);
                 }
+                specification &= textSpec;
 
             }
             return specification;
@@ -84,24 +88,26 @@ namespace Domain.MainBoundedContext.ControlModule.Aggregates.RequisitionAgg
                 //in two
                 var itemSpec1 = new DirectSpecification<Requisition>(c => c.Department.Description.Contains(text));
                 var itemSpec2 = new DirectSpecification<Requisition>(c => c.CreatedBy.Contains(text));
-                specification &= (itemSpec1 | itemSpec2);
+                var textSpec = itemSpec1 | itemSpec2;
 
                 //there is numeric
                 var number = 0;
                 // Text is parsed with punctuation stripped; non-numeric text adds no reference
-                // condition.
+                // alternative.
                 if (int.TryParse(text.StripPunctuation(), out number))
                 {
                     var spec1 = new DirectSpecification<Requisition>(x => x.ReferenceNumber == number);
-                    specification &= (spec1);
+                    textSpec |= (spec1);
                 }
+                specification &= textSpec;
 
             }
             return specification;
         }
 
         /// <summary>
-        /// Always limited to the department; text adds an equality check on the reference number.
+        /// Always limited to the department; text that parses as a number adds an equality check
+        /// on the reference number.
         /// </summary>
         public static ISpecification<Requisition> RequisitionsByDepartmentIdWithText(Guid departmentId,string text)
         {
@@ -109,9 +115,10 @@ namespace Domain.MainBoundedContext.ControlModule.Aggregates.RequisitionAgg
             Specification<Requisition> specification =
                 new DirectSpecification<Requisition>(x => x.DepartmentId == departmentId);
 
-            if (!string.IsNullOrWhiteSpace(text))
+            var number = 0;
+            if (!string.IsNullOrWhiteSpace(text) && int.TryParse(text.StripPunctuation(), out number))
             {
-                var spec1 = new DirectSpecification<Requisition>(c => c.ReferenceNumber.Equals(text));
+                var spec1 = new DirectSpecification<Requisition>(c => c.ReferenceNumber == number);
                 specification &= (spec1);
             }
             return specification;

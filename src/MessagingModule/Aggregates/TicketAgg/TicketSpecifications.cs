@@ -46,16 +46,17 @@ namespace Domain.MainBoundedContext.MessagingModule.Aggregates.TicketAgg
                 DirectSpecification<Ticket> matchAssignedToLastName = new DirectSpecification<Ticket>(c => c.AssignedTo.Employee.Customer.Individual.LastName.Contains(text));
                 
                 // Text matches as a substring of the first or last name of the raising or the
-                // assigned relationship manager. The four alternatives are ORed together, then
-                // ANDed with the base filter.
-                spec &= (Specification<Ticket>)matchRelatinshipManagerFirstNameAndLastName | (Specification<Ticket>)matchRelatinshipManagerLastName 
+                // assigned relationship manager, or, when it parses as a number, the reference
+                // number. The alternatives are ORed together, then ANDed with the base filter.
+                var matchText = (Specification<Ticket>)matchRelatinshipManagerFirstNameAndLastName | (Specification<Ticket>)matchRelatinshipManagerLastName 
                     | (Specification<Ticket>)matchAssignedToFirstNameAndLastName | (Specification<Ticket>)matchAssignedToLastName;
                 
                 Int32 referenceNumber = 0 ;
                 if (Int32.TryParse(text.StripPunctuation(), NumberStyles.Any, CultureInfo.CurrentCulture, out referenceNumber))
                 {
-                    spec &= (Specification<Ticket>)new DirectSpecification<Ticket>(x => x.ReferenceNumber == referenceNumber);
-                }                               
+                    matchText |= (Specification<Ticket>)new DirectSpecification<Ticket>(x => x.ReferenceNumber == referenceNumber);
+                }
+                spec &= matchText;
             }  
             return spec;
         }

@@ -20,14 +20,6 @@ namespace Domain.MainBoundedContext.VehicleFleetModule.Aggregates.VehiclePersonn
 
             if (!string.IsNullOrWhiteSpace(text))
             {
-                int serialNumber = 0;
-                // A numeric text, with punctuation stripped, adds an AND condition on the serial
-                // number. It is not an alternative. So "12" matches only serial 12, and only when
-                // one of the fields below also contains "12".
-                if (Int32.TryParse(text.StripPunctuation(), out serialNumber)) {
-                    spec &= new DirectSpecification<VehiclePersonnel>(x => x.SerialNumber == serialNumber);
-                }
-
                 // The fields below match the raw text as a substring.
                 var nameSpec = new DirectSpecification<VehiclePersonnel>(c => c.Customer.Individual.FirstName.Contains(text));
                 var lastNameSpec = new DirectSpecification<VehiclePersonnel>(c => c.Customer.Individual.LastName.Contains(text));
@@ -36,8 +28,17 @@ namespace Domain.MainBoundedContext.VehicleFleetModule.Aggregates.VehiclePersonn
                 var registrationNumberSpec = new DirectSpecification<VehiclePersonnel>(c => c.Vehicle.RegistrationNumber.Contains(text));
                 var badgeNumberSpec = new DirectSpecification<VehiclePersonnel>(c => c.BadgeNumber.Contains(text));
 
+                var textSpec = nameSpec | lastNameSpec | identityCardNumberSpec | registrationNumberSpec | badgeNumberSpec;
+
+                int serialNumber = 0;
+                // A numeric text, with punctuation stripped, is one more alternative: the serial
+                // number. So "12" matches serial 12 and any field that contains "12".
+                if (Int32.TryParse(text.StripPunctuation(), out serialNumber)) {
+                    textSpec |= new DirectSpecification<VehiclePersonnel>(x => x.SerialNumber == serialNumber);
+                }
+
                 // The field matches are ORed together as one group, then ANDed onto the spec.
-                spec &= nameSpec | lastNameSpec | identityCardNumberSpec | registrationNumberSpec | badgeNumberSpec;
+                spec &= textSpec;
             }
 
             return spec;

@@ -23,15 +23,6 @@ namespace Domain.MainBoundedContext.VehicleFleetModule.Aggregates.VehiclePersonn
 
             if (!string.IsNullOrWhiteSpace(text))
             {
-                int serialNumber = 0;
-                // Text that parses as a number after punctuation is stripped adds a serial-number
-                // condition. This is combined with AND, not OR. For example, "0042" keeps only
-                // serial 42, and that case must also match one of the text fields below using the
-                // raw "0042".
-                if (Int32.TryParse(text.StripPunctuation(), out serialNumber))
-                {
-                    spec &= new DirectSpecification<VehiclePersonnelDisciplinaryCase>(x => x.VehiclePersonnel.SerialNumber == serialNumber);
-                }
                 // The fields below use the raw text, with the punctuation kept.
                 var nameSpec = new DirectSpecification<VehiclePersonnelDisciplinaryCase>(c => c.VehiclePersonnel.Customer.Individual.FirstName.Contains(text));
                 var lastNameSpec = new DirectSpecification<VehiclePersonnelDisciplinaryCase>(c => c.VehiclePersonnel.Customer.Individual.LastName.Contains(text));
@@ -45,9 +36,20 @@ namespace Domain.MainBoundedContext.VehicleFleetModule.Aggregates.VehiclePersonn
 
 
 
+                var textSpec = nameSpec | lastNameSpec | identityCardNumberSpec | registrationNumberSpec | badgeNumberSpec | courtSpec | descriptionSpec;
+
+                int serialNumber = 0;
+                // Text that parses as a number after punctuation is stripped is one more
+                // alternative: the crew member's serial number. For example, "0042" matches
+                // serial 42 and any text field that contains "0042".
+                if (Int32.TryParse(text.StripPunctuation(), out serialNumber))
+                {
+                    textSpec |= new DirectSpecification<VehiclePersonnelDisciplinaryCase>(x => x.VehiclePersonnel.SerialNumber == serialNumber);
+                }
+
                 // The text fields are combined with OR into a single group. That group is then
-                // ANDed onto the spec, so any serial-number filter still applies.
-                spec &= nameSpec | lastNameSpec | identityCardNumberSpec | registrationNumberSpec | badgeNumberSpec | courtSpec | descriptionSpec;
+                // ANDed onto the spec.
+                spec &= textSpec;
             }
 
             return spec;

@@ -32,16 +32,18 @@ namespace Domain.MainBoundedContext.VehicleFleetModule.Aggregates.VehicleProduct
         }
 
         /// <summary>
-        /// The text argument is not used in the filter below.
+        /// All the vehicle's links; text that is not blank must appear in the remarks.
         /// </summary>
         public static ISpecification<VehicleProduct> VehicleProductWithVehicleId(Guid vehicleId, string text)
         {
             Specification<VehicleProduct> spec = new DirectSpecification<VehicleProduct>(x => x.VehicleId == vehicleId);
 
-            // This searches Remarks with the literal empty string, not with text.
-            var searchSpec = new DirectSpecification<VehicleProduct>(c => c.Remarks.Contains(""));
+            if (!string.IsNullOrWhiteSpace(text))
+            {
+                var searchSpec = new DirectSpecification<VehicleProduct>(c => c.Remarks.Contains(text));
 
-            spec &= searchSpec;
+                spec &= searchSpec;
+            }
 
             return spec;
         }
