@@ -178,7 +178,8 @@ namespace Domain.MainBoundedContext.Tests.Jobs
             Assert.Equal(Ids(a), find("june", new[] { hq.Id }));
             Assert.Equal(Ids(a, b), find("JUNE", new Guid[0]));
             Assert.Equal(Ids(b), find("westlands", null));
-            Assert.Equal(Ids(old), find("1,024", new[] { west.Id }));
+            Assert.Equal(Ids(b), find("2", new[] { west.Id }));
+            Assert.Empty(find("1,024", new[] { west.Id }));
             Assert.Equal(Ids(a, b), find(" ", null));
         }
 

@@ -29,7 +29,7 @@ namespace Domain.MainBoundedContext.AccountsModule.Aggregates.AccruedInterestBat
                 Specification<AccruedInterestBatch> tspec4 = new DirectSpecification<AccruedInterestBatch>(c => c.CreatedBy.Contains(text));
                 // Free text must match the branch description, reference or creator, in addition
                 // to the date range and status.
-                spec = spec & (tspec1 | tspec3 | tspec4);
+                Specification<AccruedInterestBatch> textSpec = tspec1 | tspec3 | tspec4;
 
                 int number = 0;
 
@@ -37,11 +37,12 @@ namespace Domain.MainBoundedContext.AccountsModule.Aggregates.AccruedInterestBat
                 {
                     var tspec5 = new DirectSpecification<AccruedInterestBatch>(x => x.BatchNumber == number);
 
-                    // This OR applies to the whole specification, so a batch with this number
-                    // matches even outside the date range and status. For example, "1,024" strips
-                    // to "1024" and also brings in batch 1024 from any date.
-                    spec |= tspec5;
+                    // The number is an alternative to the other text matches, still within the
+                    // date range and status. For example, "1,024" strips to "1024".
+                    textSpec |= tspec5;
                 }
+
+                spec &= textSpec;
             }
 
             return spec;
@@ -86,7 +87,7 @@ namespace Domain.MainBoundedContext.AccountsModule.Aggregates.AccruedInterestBat
                 Specification<AccruedInterestBatch> tspec1 = new DirectSpecification<AccruedInterestBatch>(c => c.Branch.Description.Contains(text));
                 Specification<AccruedInterestBatch> tspec3 = new DirectSpecification<AccruedInterestBatch>(c => c.Reference.Contains(text));
                 Specification<AccruedInterestBatch> tspec4 = new DirectSpecification<AccruedInterestBatch>(c => c.CreatedBy.Contains(text));
-                spec = spec & (tspec1 | tspec3 | tspec4);
+                Specification<AccruedInterestBatch> textSpec = tspec1 | tspec3 | tspec4;
 
                 int number = 0;
 
@@ -94,10 +95,12 @@ namespace Domain.MainBoundedContext.AccountsModule.Aggregates.AccruedInterestBat
                 {
                     var tspec5 = new DirectSpecification<AccruedInterestBatch>(x => x.BatchNumber == number);
 
-                    // As in the overload above, this OR also bypasses the branch, date and status
-                    // conditions.
-                    spec |= tspec5;
+                    // The number is an alternative to the other text matches, still within the
+                    // branch, date and status conditions.
+                    textSpec |= tspec5;
                 }
+
+                spec &= textSpec;
             }
 
             return spec;
