@@ -29,7 +29,13 @@ namespace Domain.MainBoundedContext.AccountsModule.Aggregates.CommissionSplitAgg
 
         public static ISpecification<CommissionSplit> CommissionSplitWithLevyIdAndFilterText(Guid commissionId, string text)
         {
-            var spec = new DirectSpecification<CommissionSplit>(x => x.CommissionId == commissionId);
+            Specification<CommissionSplit> spec = new DirectSpecification<CommissionSplit>(x => x.CommissionId == commissionId);
+
+            if (!String.IsNullOrWhiteSpace(text))
+            {
+                spec &= new DirectSpecification<CommissionSplit>(x => x.Description.Contains(text));
+            }
+
             return spec;
         }
 
