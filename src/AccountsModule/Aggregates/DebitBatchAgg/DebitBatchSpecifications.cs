@@ -31,7 +31,7 @@ namespace Domain.MainBoundedContext.AccountsModule.Aggregates.DebitBatchAgg
 
                 // One match among branch description, reference, debit type description or creator
                 // is enough.
-                specs &= branchNameSpec | referenceSpec | debitTypeSpec | createdBySpec;
+                Specification<DebitBatch> textSpecs = branchNameSpec | referenceSpec | debitTypeSpec | createdBySpec;
 
                 int batchNumber = 0;
 
@@ -40,8 +40,10 @@ namespace Domain.MainBoundedContext.AccountsModule.Aggregates.DebitBatchAgg
                 if(int.TryParse(text.StripPunctuation(), out batchNumber))
                 {
                     var batchNumberSpec = new DirectSpecification<DebitBatch>(x => x.BatchNumber == batchNumber);
-                    specs |= batchNumberSpec;
+                    textSpecs |= batchNumberSpec;
                 }
+
+                specs &= textSpecs;
             }
 
             return specs;
