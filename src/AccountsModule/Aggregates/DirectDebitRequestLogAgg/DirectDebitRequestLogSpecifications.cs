@@ -71,7 +71,7 @@ namespace Domain.MainBoundedContext.AccountsModule.Aggregates.DirectDebitRequest
 
                     case DirectDebitRequestLogFilter.Reference:
 
-                        spec &= new DirectSpecification<DirectDebitRequestLog>(c => SqlFunctions.PatIndex(text, c.OriginatorBranchCode) > 0);
+                        spec &= new DirectSpecification<DirectDebitRequestLog>(c => SqlFunctions.PatIndex(text, c.Reference) > 0);
                         break;
 
                     case DirectDebitRequestLogFilter.OriginatorCode:
