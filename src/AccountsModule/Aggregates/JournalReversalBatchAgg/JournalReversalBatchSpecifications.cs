@@ -36,7 +36,7 @@ namespace Domain.MainBoundedContext.AccountsModule.Aggregates.JournalReversalBat
                 DirectSpecification<JournalReversalBatch> remarksSpec = new DirectSpecification<JournalReversalBatch>(c => c.Remarks.Contains(text));
                 DirectSpecification<JournalReversalBatch> createdBySpec = new DirectSpecification<JournalReversalBatch>(c => c.CreatedBy.Contains(text));
 
-                specification = specification & (branchSpec | remarksSpec | createdBySpec);
+                Specification<JournalReversalBatch> textSpec = branchSpec | remarksSpec | createdBySpec;
 
                 int batchNumber = 0;
                 // Text that still fails to parse as an Int32 after stripping adds no batch-number
@@ -44,8 +44,10 @@ namespace Domain.MainBoundedContext.AccountsModule.Aggregates.JournalReversalBat
                 if (int.TryParse(text.StripPunctuation(), out batchNumber))
                 {
                     DirectSpecification<JournalReversalBatch> batchNumberSpec = new DirectSpecification<JournalReversalBatch>(x => x.BatchNumber == batchNumber);
-                    specification = specification | batchNumberSpec;
+                    textSpec = textSpec | batchNumberSpec;
                 }
+
+                specification = specification & textSpec;
             }
 
             return specification;
