@@ -38,13 +38,15 @@ namespace Domain.MainBoundedContext.Tests.Jobs
             return Find(TemporaryAccessControlSpecifications.TemporaryAccessControlFullText(text, (int)filter, (int)mode), g => g.Reason);
         }
 
-        private Employee Employee(string firstName, int memberNumber = 0, int accountNumber = 0, string reference2 = null)
+        private Employee Employee(string firstName, int memberNumber = 0, int accountNumber = 0, string reference2 = null, string mobileLine = null, string pin = null)
         {
             var customer = new Customer
             {
                 MemberNumber = memberNumber,
                 AccountNumber = accountNumber,
                 Reference2 = reference2,
+                PersonalIdentificationNumber = pin,
+                Address = new Address(null, null, null, null, null, null, null, mobileLine),
                 Individual = new Individual(firstName, "Otieno", null, null),
             };
             customer.GenerateNewIdentity();
@@ -144,6 +146,16 @@ namespace Domain.MainBoundedContext.Tests.Jobs
             Assert.Equal(new[] { "exact" }, Grants("M-0042", EmployeeFilter.MemberNumber, SqlTextSearchMode.PatIndex));
             Assert.Equal(new[] { "reference" }, Grants("AB", EmployeeFilter.MemberNumber, SqlTextSearchMode.PatIndex));
             Assert.Equal(new[] { "exact" }, Grants("001-000123-01", EmployeeFilter.AccountNumber, SqlTextSearchMode.PatIndex));
+        }
+
+        [Fact]
+        public void TemporaryAccessControl_phone_number_filter_searches_the_mobile_line()
+        {
+            Grant(Employee("Ann", mobileLine: "0722 100 200"), "phone");
+            Grant(Employee("Ben", pin: "A0722100200"), "pin");
+
+            Assert.Equal(new[] { "phone" }, Grants("0722", EmployeeFilter.PhoneNumber, SqlTextSearchMode.Contains));
+            Assert.Equal(new[] { "phone" }, Grants("100 200", EmployeeFilter.PhoneNumber, SqlTextSearchMode.PatIndex));
         }
 
         [Fact]

@@ -127,22 +127,22 @@ namespace Domain.MainBoundedContext.AdministrationModule.Aggregates.TemporaryAcc
                     switch (sqlTextSearchMode)
                     {
                         case (int)SqlTextSearchMode.Contains:
-                            specification &= new DirectSpecification<TemporaryAccessControl>(c => c.Employee.Customer.PersonalIdentificationNumber.Contains(text));
+                            specification &= new DirectSpecification<TemporaryAccessControl>(c => c.Employee.Customer.Address.MobileLine.Contains(text));
                             break;
                         // The sanitised text replaces the caller's text for this query only. The
                         // method parameter is a copy, so the caller's string is untouched.
                         case (int)SqlTextSearchMode.PatIndex:
                             //Requires triming
                             text = text.SanitizePatIndexInput();
-                            specification &= new DirectSpecification<TemporaryAccessControl>(c => SqlFunctions.PatIndex(text, c.Employee.Customer.PersonalIdentificationNumber) > 0);
+                            specification &= new DirectSpecification<TemporaryAccessControl>(c => SqlFunctions.PatIndex(text, c.Employee.Customer.Address.MobileLine) > 0);
                             break;
                         case (int)SqlTextSearchMode.FullTextSearchModel:
                             text = FullTextSearchModelUtil.Contains(text);
-                            specification &= new DirectSpecification<TemporaryAccessControl>(c => c.Employee.Customer.PersonalIdentificationNumber.Contains(text));
+                            specification &= new DirectSpecification<TemporaryAccessControl>(c => c.Employee.Customer.Address.MobileLine.Contains(text));
                             break;
                         case (int)SqlTextSearchMode.FreeText:
                             text = FullTextSearchModelUtil.FreeText(text);
-                            specification &= new DirectSpecification<TemporaryAccessControl>(c => c.Employee.Customer.PersonalIdentificationNumber.Contains(text));
+                            specification &= new DirectSpecification<TemporaryAccessControl>(c => c.Employee.Customer.Address.MobileLine.Contains(text));
                             break;
                     }
                     break;
