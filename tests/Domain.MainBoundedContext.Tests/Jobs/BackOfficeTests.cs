@@ -4,6 +4,7 @@ using Domain.MainBoundedContext.AccountsModule.Aggregates.CustomerAccountAgg;
 using Domain.MainBoundedContext.AdministrationModule.Aggregates.BranchAgg;
 using Domain.MainBoundedContext.AdministrationModule.Aggregates.PostingPeriodAgg;
 using Domain.MainBoundedContext.BackOfficeModule.Aggregates.CreditInformationQueryAgg;
+using Domain.MainBoundedContext.BackOfficeModule.Aggregates.CreditReferenceBureauDataSubmissionAgg;
 using Domain.MainBoundedContext.BackOfficeModule.Aggregates.LoanCaseAgg;
 using Domain.MainBoundedContext.BackOfficeModule.Aggregates.LoanCaseDeductionAgg;
 using Domain.MainBoundedContext.BackOfficeModule.Aggregates.LoanDisbursementModeAgg;
@@ -107,6 +108,16 @@ namespace Domain.MainBoundedContext.Tests.Jobs
             Assert.Equal(new[] { march }, store.Query(RefundBatchSpecifications.RefundBatchWithStatus(0, Today, Today, "MARCH")));
             Assert.Equal(new[] { march, april }, store.Query(RefundBatchSpecifications.RefundBatchWithStatus(0, Today, Today, "fy2026")));
             Assert.Equal(new[] { posted }, store.Query(RefundBatchSpecifications.RefundBatchWithStatus(0, Today, Today, "7")));
+        }
+
+        [Fact]
+        public void Bureau_submissions_are_due_from_their_date_on_whatever_its_time()
+        {
+            var missed = CreditReferenceBureauDataSubmissionFactory.CreateCreditReferenceBureauDataSubmission(1, 1, Today.AddDays(-1));
+            var later = CreditReferenceBureauDataSubmissionFactory.CreateCreditReferenceBureauDataSubmission(2, 1, Today.AddHours(23));
+            var next = CreditReferenceBureauDataSubmissionFactory.CreateCreditReferenceBureauDataSubmission(3, 1, Today.AddDays(1));
+
+            Assert.Equal(new[] { missed, later }, Store(missed, later, next).Query(CreditReferenceBureauDataSubmissionSpecifications.DueCreditReferenceBureauDataSubmissions()));
         }
 
         [Fact]

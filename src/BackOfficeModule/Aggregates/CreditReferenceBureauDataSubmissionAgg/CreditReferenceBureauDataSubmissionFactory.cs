@@ -5,7 +5,7 @@ namespace Domain.MainBoundedContext.BackOfficeModule.Aggregates.CreditReferenceB
     public static class CreditReferenceBureauDataSubmissionFactory
     {
         /// <summary>
-        /// nextSubmissionDate is stored with any time part; due matching needs it at midnight.
+        /// nextSubmissionDate is stored with any time part; it is due from that day on.
         /// </summary>
         public static CreditReferenceBureauDataSubmission CreateCreditReferenceBureauDataSubmission(byte dataReference, byte submissionType, DateTime nextSubmissionDate)
         {

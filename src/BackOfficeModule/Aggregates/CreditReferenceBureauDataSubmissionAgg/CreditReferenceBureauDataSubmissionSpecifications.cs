@@ -21,12 +21,13 @@ namespace Domain.MainBoundedContext.BackOfficeModule.Aggregates.CreditReferenceB
         }
 
         /// <summary>
-        /// Equality with DateTime.Today matches only dates at exactly midnight today; a stored time
-        /// part or a missed day never matches.
+        /// Matches submissions whose next submission date falls on or before today, whatever its time part.
         /// </summary>
         public static Specification<CreditReferenceBureauDataSubmission> DueCreditReferenceBureauDataSubmissions()
         {
-            return new DirectSpecification<CreditReferenceBureauDataSubmission>(x => x.NextSubmissionDate == DateTime.Today);
+            var tomorrow = DateTime.Today.AddDays(1);
+
+            return new DirectSpecification<CreditReferenceBureauDataSubmission>(x => x.NextSubmissionDate < tomorrow);
         }
     }
 }
