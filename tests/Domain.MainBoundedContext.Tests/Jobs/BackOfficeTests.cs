@@ -94,7 +94,7 @@ namespace Domain.MainBoundedContext.Tests.Jobs
         }
 
         [Fact]
-        public void Refund_batch_text_matches_reference_or_period_and_a_number_finds_any_status()
+        public void Refund_batch_text_matches_reference_or_period_and_a_number_within_the_status()
         {
             var hq = NewBranch("Head Office");
             var period = PostingPeriodFactory.CreatePostingPeriod("FY2026", new Duration(Today.AddMonths(-1), Today.AddMonths(11)));
@@ -107,7 +107,8 @@ namespace Domain.MainBoundedContext.Tests.Jobs
 
             Assert.Equal(new[] { march }, store.Query(RefundBatchSpecifications.RefundBatchWithStatus(0, Today, Today, "MARCH")));
             Assert.Equal(new[] { march, april }, store.Query(RefundBatchSpecifications.RefundBatchWithStatus(0, Today, Today, "fy2026")));
-            Assert.Equal(new[] { posted }, store.Query(RefundBatchSpecifications.RefundBatchWithStatus(0, Today, Today, "7")));
+            Assert.Equal(new[] { posted }, store.Query(RefundBatchSpecifications.RefundBatchWithStatus(1, Today, Today, "7")));
+            Assert.Empty(store.Query(RefundBatchSpecifications.RefundBatchWithStatus(0, Today, Today, "7")));
         }
 
         [Fact]

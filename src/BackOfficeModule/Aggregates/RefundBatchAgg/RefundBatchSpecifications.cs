@@ -17,8 +17,8 @@ namespace Domain.MainBoundedContext.BackOfficeModule.Aggregates.RefundBatchAgg
         }
 
         /// <summary>
-        /// Batches in one status created within the date range. Any text also widens the result
-        /// through the batch number clause.
+        /// Batches in one status created within the date range. Numeric text also matches the
+        /// batch number, within the same range and status.
         /// </summary>
         public static Specification<RefundBatch> RefundBatchWithStatus(int status , DateTime startDate, DateTime endDate, string text)
         {
@@ -41,9 +41,8 @@ namespace Domain.MainBoundedContext.BackOfficeModule.Aggregates.RefundBatchAgg
                 var batchNumber = 0;
                 if (int.TryParse(text.StripPunctuation(), out batchNumber))
                 {
-                    Specification<RefundBatch> totalSpec = new DirectSpecification<RefundBatch>(x => x.BatchNumber == batchNumber);
-                    // This is OR-ed onto the whole spec, so a numeric text also returns the batch
-                    // with that number whatever its date range or status.
+                    Specification<RefundBatch> totalSpec = new DirectSpecification<RefundBatch>(x => x.BatchNumber == batchNumber && x.CreatedDate >= startDate && x.CreatedDate <= endDate && x.Status == status);
+                    // The batch number clause keeps the date range and status conditions.
                     spec = spec | totalSpec;
                 }
                     
@@ -72,8 +71,8 @@ namespace Domain.MainBoundedContext.BackOfficeModule.Aggregates.RefundBatchAgg
 				var batchNumber = 0;
 				if (int.TryParse(text.StripPunctuation(), out batchNumber))
 				{
-					Specification<RefundBatch> totalSpec = new DirectSpecification<RefundBatch>(x => x.BatchNumber == batchNumber);
-					// As above, a matching batch number bypasses the date and status conditions.
+					Specification<RefundBatch> totalSpec = new DirectSpecification<RefundBatch>(x => x.BatchNumber == batchNumber && x.CreatedDate >= startDate && x.CreatedDate <= endDate && x.Status == status);
+					// As above, the batch number clause keeps the date and status conditions.
 					spec = spec | totalSpec;
 				}
 
@@ -101,9 +100,9 @@ namespace Domain.MainBoundedContext.BackOfficeModule.Aggregates.RefundBatchAgg
 				var batchNumber = 0;
 				if (int.TryParse(text.StripPunctuation(), out batchNumber))
 				{
-					Specification<RefundBatch> totalSpec = new DirectSpecification<RefundBatch>(x => x.BatchNumber == batchNumber);
-					// The OR also bypasses the branch condition, so a numeric search can return
-					// batches from other branches.
+					Specification<RefundBatch> totalSpec = new DirectSpecification<RefundBatch>(x => x.BatchNumber == batchNumber && x.CreatedDate >= startDate && x.CreatedDate <= endDate && x.BranchId == branchId && x.Status == status);
+					// The batch number clause keeps the branch, date and status conditions, so a
+					// numeric search stays within the branch.
 					spec = spec | totalSpec;
 				}
 
