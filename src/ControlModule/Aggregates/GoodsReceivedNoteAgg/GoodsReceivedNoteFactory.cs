@@ -16,9 +16,8 @@ namespace Domain.MainBoundedContext.ControlModule.Aggregates.GoodsReceivedNoteAg
             goodsReceivedNote.GenerateNewIdentity();
             goodsReceivedNote.SupplierId = supplierId;
             goodsReceivedNote.BranchId = branchId;
-            // LocationId is stored even when it is Guid.Empty. Unlike the other factories, no
-            // conversion to null happens here.
-            goodsReceivedNote.LocationId = locationId;
+            // LocationId is stored as null when it is Guid.Empty, as in the other factories.
+            goodsReceivedNote.LocationId = (locationId != Guid.Empty) ? locationId : (Guid?)null;
             // Both status casts to Byte are unchecked and wrap above 255.
             goodsReceivedNote.RecordStatus = (Byte)recordStatus;
             goodsReceivedNote.Status = (Byte)status;
