@@ -41,18 +41,17 @@ namespace Domain.MainBoundedContext.FrontOfficeModule.Aggregates.ExpensePayableA
                 if (int.TryParse(text.StripPunctuation(), out number))
                 {
                     Specification<ExpensePayable> numberSpecification = new DirectSpecification<ExpensePayable>(x => x.VoucherNumber == number);
-                    // The OR wraps the whole combined spec. A payable whose VoucherNumber equals
-                    // the parsed number matches even outside the date range or with another
-                    // status.
-                    spec |= numberSpecification;
+                    // A payable whose VoucherNumber equals the parsed number matches without a
+                    // text match, but the date range and status conditions still apply.
+                    spec |= numberSpecification & new DirectSpecification<ExpensePayable>(x => x.CreatedDate >= startDate && x.CreatedDate <= endDate && x.Status == status);
                 }
             }
             return spec;
         }
 
         /// <summary>
-        /// Same as ExpensePayablesWithStatus without the status condition. The same OR on
-        /// VoucherNumber bypasses the date range.
+        /// Same as ExpensePayablesWithStatus without the status condition. The VoucherNumber match
+        /// still keeps the date range.
         /// </summary>
         public static ISpecification<ExpensePayable> ExpensePayableWithDateRangeAndFullText(DateTime startDate, DateTime endDate, string text)
         {
@@ -69,7 +68,7 @@ namespace Domain.MainBoundedContext.FrontOfficeModule.Aggregates.ExpensePayableA
                 if (int.TryParse(text.StripPunctuation(), out number))
                 {
                     Specification<ExpensePayable> numberSpecification = new DirectSpecification<ExpensePayable>(x => x.VoucherNumber == number);
-                    spec |= numberSpecification;
+                    spec |= numberSpecification & new DirectSpecification<ExpensePayable>(x => x.CreatedDate >= startDate && x.CreatedDate <= endDate);
                 }
             }
             return spec;
