@@ -26,7 +26,7 @@ namespace Domain.MainBoundedContext.MessagingModule.Aggregates.BulkMessageBatchA
                 var spec2 = new DirectSpecification<BulkMessageBatch>(c => c.MessageBody.Contains(text));
                 var spec3 = new DirectSpecification<BulkMessageBatch>(c => c.Reference.Contains(text));
                 var spec4 = new DirectSpecification<BulkMessageBatch>(c => c.CreatedBy.Contains(text));
-                specification &= spec1 | spec2 | spec3 | spec4;
+                Specification<BulkMessageBatch> textSpecification = spec1 | spec2 | spec3 | spec4;
                 
                 int number = 0;
                 // Only a text that parses as an int after punctuation is removed also tries a
@@ -34,8 +34,10 @@ namespace Domain.MainBoundedContext.MessagingModule.Aggregates.BulkMessageBatchA
                 if (Int32.TryParse(text.StripPunctuation(), out number))
                 {
                     var spec5 = new DirectSpecification<BulkMessageBatch>(x => x.BatchNumber == number);
-                    specification |= spec5;
+                    textSpecification |= spec5;
                 }
+
+                specification &= textSpecification;
             }
 
             return specification;
