@@ -3,7 +3,7 @@ using System;
 
 namespace Domain.MainBoundedContext.ValueObjects
 {
-    public class ScheduleEnd : ValueObject< Schedule>
+    public class ScheduleEnd : ValueObject<ScheduleEnd>
     {
         /// <summary>
         /// Type is a raw byte. Which of EndDate or Occurrences applies is not enforced here; both
