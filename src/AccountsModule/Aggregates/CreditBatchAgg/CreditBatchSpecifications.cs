@@ -32,17 +32,18 @@ namespace Domain.MainBoundedContext.AccountsModule.Aggregates.CreditBatchAgg
                 var spec3 = new DirectSpecification<CreditBatch>(c => (c.CreditType.Description.Contains(text)));
                 var spec4 = new DirectSpecification<CreditBatch>(c => (c.CreatedBy.Contains(text)));
 
-                spec = spec & (spec1 | spec2 | spec3 | spec4);
+                Specification<CreditBatch> textSpec = spec1 | spec2 | spec3 | spec4;
 
                 var intFilter = 0;
                 // Text that parses as an int after StripPunctuation is also tried as a batch
-                // number. It is ORed onto the whole spec, so a batch with that number is returned
-                // whatever its date, status or text match.
+                // number, as an alternative to the text matches within the date and status.
                 if (int.TryParse(text.StripPunctuation(), out intFilter))
                 {
                     var spec5 = new DirectSpecification<CreditBatch>(x => x.BatchNumber == intFilter);
-                    spec |= spec5;
+                    textSpec |= spec5;
                 }
+
+                spec &= textSpec;
             }
 
             return spec;
@@ -64,14 +65,16 @@ namespace Domain.MainBoundedContext.AccountsModule.Aggregates.CreditBatchAgg
                 var spec3 = new DirectSpecification<CreditBatch>(c => (c.CreditType.Description.Contains(text)));
                 var spec4 = new DirectSpecification<CreditBatch>(c => (c.CreatedBy.Contains(text)));
 
-                spec = spec & (spec1 | spec2 | spec3 | spec4);
+                Specification<CreditBatch> textSpec = spec1 | spec2 | spec3 | spec4;
 
                 var intFilter = 0;
                 if (int.TryParse(text.StripPunctuation(), out intFilter))
                 {
                     var spec5 = new DirectSpecification<CreditBatch>(x => x.BatchNumber == intFilter);
-                    spec |= spec5;
+                    textSpec |= spec5;
                 }
+
+                spec &= textSpec;
             }
 
             return spec;
@@ -114,16 +117,18 @@ namespace Domain.MainBoundedContext.AccountsModule.Aggregates.CreditBatchAgg
                 var spec4 = new DirectSpecification<CreditBatch>(c => (c.CreditType.Description.Contains(text)));
                 var spec5 = new DirectSpecification<CreditBatch>(c => (c.CreatedBy.Contains(text)));
 
-                spec = spec & (spec2 | spec3 | spec4 | spec5);
+                Specification<CreditBatch> textSpec = spec2 | spec3 | spec4 | spec5;
 
                 var intFilter = 0;
-                // The batch number match is ORed after the branch filter, so it also ignores the
-                // branch list.
+                // The batch number match is an alternative to the text matches, so the branch
+                // list still applies.
                 if (int.TryParse(text.StripPunctuation(), out intFilter))
                 {
                     var spec6 = new DirectSpecification<CreditBatch>(x => x.BatchNumber == intFilter);
-                    spec |= spec6;
+                    textSpec |= spec6;
                 }
+
+                spec &= textSpec;
             }
 
             return spec;
@@ -168,14 +173,16 @@ namespace Domain.MainBoundedContext.AccountsModule.Aggregates.CreditBatchAgg
                 var spec4 = new DirectSpecification<CreditBatch>(c => (c.CreditType.Description.Contains(text)));
                 var spec6 = new DirectSpecification<CreditBatch>(c => (c.CreatedBy.Contains(text)));
 
-                spec = spec & (spec2 | spec3 | spec4 | spec6);
+                Specification<CreditBatch> textSpec = spec2 | spec3 | spec4 | spec6;
 
                 var intFilter = 0;
                 if(int.TryParse(text.StripPunctuation(), out intFilter))
                 {
                     var spec5 = new DirectSpecification<CreditBatch>(x => x.BatchNumber == intFilter);
-                    spec |= spec5;
+                    textSpec |= spec5;
                 }
+
+                spec &= textSpec;
             }
 
             return spec;
