@@ -40,18 +40,19 @@ namespace Domain.MainBoundedContext.FrontOfficeModule.Aggregates.EmolumentBatchA
 
                 // The text must appear in at least one of the branch description, reference, type
                 // description or creator.
-                specification &= branchSpec | referenceSpec | emolumentTypeSpec | createdBySpec;
+                Specification<EmolumentBatch> textSpecification = branchSpec | referenceSpec | emolumentTypeSpec | createdBySpec;
 
                 var number = 0;
 
-                // When the text parses as a number, the batch-number match is OR-ed with
-                // everything built so far, including the date range, so a matching batch number
-                // returns that batch from any date.
+                // When the text parses as a number, the batch-number match is OR-ed with the text
+                // matches, so the date range still applies.
                 if (int.TryParse(text.StripPunctuation(), out number))
                 {
                     var batchNumberSpec = new DirectSpecification<EmolumentBatch>(x => x.BatchNumber == number);
-                    specification |= batchNumberSpec;
+                    textSpecification |= batchNumberSpec;
                 }
+
+                specification &= textSpecification;
             }
 
             return specification;
@@ -104,17 +105,19 @@ namespace Domain.MainBoundedContext.FrontOfficeModule.Aggregates.EmolumentBatchA
 
                 DirectSpecification<EmolumentBatch> createdBySpec = new DirectSpecification<EmolumentBatch>(c => c.CreatedBy.Contains(text));
 
-                specification &= branchSpec | referenceSpec | emolumentTypeSpec | createdBySpec;
+                Specification<EmolumentBatch> textSpecification = branchSpec | referenceSpec | emolumentTypeSpec | createdBySpec;
 
                 var number = 0;
 
-                // As above, a numeric text OR-s the batch number with everything built so far, so
-                // the date, status and branch limits do not apply to that match.
+                // As above, a numeric text OR-s the batch number with the text matches, so the
+                // date, status and branch limits still apply.
                 if (int.TryParse(text.StripPunctuation(), out number))
                 {
                     var batchNumberSpec = new DirectSpecification<EmolumentBatch>(x => x.BatchNumber == number);
-                    specification |= batchNumberSpec;
+                    textSpecification |= batchNumberSpec;
                 }
+
+                specification &= textSpecification;
             }
 
             return specification;
