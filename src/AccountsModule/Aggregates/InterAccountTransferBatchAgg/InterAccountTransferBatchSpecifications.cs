@@ -32,7 +32,7 @@ namespace Domain.MainBoundedContext.AccountsModule.Aggregates.InterAccountTransf
                 DirectSpecification<InterAccountTransferBatch> remarksSpec = new DirectSpecification<InterAccountTransferBatch>(c => c.Remarks.Contains(text));
                 DirectSpecification<InterAccountTransferBatch> createdBySpec = new DirectSpecification<InterAccountTransferBatch>(c => c.CreatedBy.Contains(text));
 
-                specification = specification & (createdBySpec | remarksSpec);
+                Specification<InterAccountTransferBatch> textSpec = createdBySpec | remarksSpec;
 
                 int batchNumber = 0;
                 // Text that still fails to parse as an Int32 after stripping, including numbers
@@ -40,8 +40,10 @@ namespace Domain.MainBoundedContext.AccountsModule.Aggregates.InterAccountTransf
                 if (int.TryParse(text.StripPunctuation(), out batchNumber))
                 {
                     DirectSpecification<InterAccountTransferBatch> batchNumberSpec = new DirectSpecification<InterAccountTransferBatch>(x => x.BatchNumber == batchNumber);
-                    specification = specification | batchNumberSpec;
+                    textSpec = textSpec | batchNumberSpec;
                 }
+
+                specification = specification & textSpec;
             }
 
             return specification;
@@ -62,14 +64,16 @@ namespace Domain.MainBoundedContext.AccountsModule.Aggregates.InterAccountTransf
                 DirectSpecification<InterAccountTransferBatch> remarksSpec = new DirectSpecification<InterAccountTransferBatch>(c => c.Remarks.Contains(text));
                 DirectSpecification<InterAccountTransferBatch> createdBySpec = new DirectSpecification<InterAccountTransferBatch>(c => c.CreatedBy.Contains(text));
 
-                specification = specification & (createdBySpec | remarksSpec);
+                Specification<InterAccountTransferBatch> textSpec = createdBySpec | remarksSpec;
 
                 int batchNumber = 0;
                 if (int.TryParse(text.StripPunctuation(), out batchNumber))
                 {
                     DirectSpecification<InterAccountTransferBatch> batchNumberSpec = new DirectSpecification<InterAccountTransferBatch>(x => x.BatchNumber == batchNumber);
-                    specification = specification | batchNumberSpec;
+                    textSpec = textSpec | batchNumberSpec;
                 }
+
+                specification = specification & textSpec;
             }
 
             return specification;
