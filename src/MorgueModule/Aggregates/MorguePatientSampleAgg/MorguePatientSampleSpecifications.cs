@@ -157,10 +157,8 @@ namespace Domain.MainBoundedContext.MorgueModule.Aggregates.MorguePatientSampleA
                 if (int.TryParse(text.StripPunctuation(), out serialNum)) {
                     var patientSerialNumSpec = new DirectSpecification<MorguePatientSample>(
                         x => x.MorguePatient.SerialNumber == serialNum);
-                    // This OR is applied to the whole filter, including the deceased limit, so a
-                    // serial number match can bring in samples for other deceased whose serial
-                    // number matches.
-                    specification |= patientSerialNumSpec;
+                    // The deceased limit still applies to a serial number match.
+                    specification |= patientSerialNumSpec & new DirectSpecification<MorguePatientSample>(x => x.MorguePatientId == morguePatientId);
                 }
             }
 
