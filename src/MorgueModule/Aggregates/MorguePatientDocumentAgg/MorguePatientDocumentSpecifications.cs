@@ -89,9 +89,8 @@ namespace Domain.MainBoundedContext.MorgueModule.Aggregates.MorguePatientDocumen
                 if (int.TryParse(text.StripPunctuation(), out nText))
                 {
                     var spec30 = new DirectSpecification<MorguePatientDocument>(x => x.MorguePatient.SerialNumber == nText);
-                    // This OR sits outside the patient-id condition, so documents of another
-                    // patient with this serial number also match.
-                    spec = spec.Or(spec30);
+                    // The patient-id condition still applies to a serial-number match.
+                    spec = spec.Or(spec30.And(new DirectSpecification<MorguePatientDocument>(x => x.MorguePatientId == morguePatientId)));
                 }
             }
             return spec;
