@@ -18,9 +18,8 @@ namespace Domain.MainBoundedContext.ControlModule.Aggregates.GoodsDispatchNoteAg
 
             goodsDispatchNote.DepartmentId = departmentId;
             goodsDispatchNote.BranchId = branchId;
-            // The Guid parameter is never null, so LocationId is always set, even when locationId
-            // is Guid.Empty.
-            goodsDispatchNote.LocationId = locationId;
+            // LocationId is stored as null when it is Guid.Empty, as in the other factories.
+            goodsDispatchNote.LocationId = (locationId != Guid.Empty) ? locationId : (Guid?)null;
             goodsDispatchNote.EmployeeId = employeeId;
             // Unchecked cast: a status of 256 becomes 0 and 300 becomes 44.
             goodsDispatchNote.Status = (byte)status;
