@@ -21,9 +21,8 @@ namespace Domain.MainBoundedContext.ControlModule.Aggregates.AssetMovementHistor
             assetMovementHistory.DestinationDepartmentId = destinationDepartmentId;
 
             assetMovementHistory.SourceLocationId = sourceLocationId;
-            // A Guid argument is never null, so DestinationLocationId is always set, including to
-            // Guid.Empty.
-            assetMovementHistory.DestinationLocationId = destinationLocationId;
+            // DestinationLocationId is stored as null when it is Guid.Empty.
+            assetMovementHistory.DestinationLocationId = (destinationLocationId != Guid.Empty) ? destinationLocationId : (Guid?)null;
 
             assetMovementHistory.Sender = sender;
             assetMovementHistory.Recipient = recipient;
