@@ -5,8 +5,8 @@ namespace Domain.MainBoundedContext.HumanResourcesModule.Aggregates.PerformanceO
     public static class PerformanceObjectiveFactory
     {
         /// <summary>
-        /// Unlike CreateDesignation, Guid.Empty is stored as is and not mapped to null. The
-        /// objective starts unlocked, with a local-time CreatedDate.
+        /// As in CreateDesignation, Guid.Empty is mapped to null. The objective starts unlocked,
+        /// with a local-time CreatedDate.
         /// </summary>
         public static PerformanceObjective CreatePerformanceObjective(Guid performancePillarId, Guid employeeId, string description)
         {
@@ -14,7 +14,7 @@ namespace Domain.MainBoundedContext.HumanResourcesModule.Aggregates.PerformanceO
             performanceObjective.GenerateNewIdentity();
 
             performanceObjective.PerformancePillarId = performancePillarId;
-            performanceObjective.EmployeeId = employeeId;
+            performanceObjective.EmployeeId = (employeeId != Guid.Empty) ? employeeId : (Guid?)null;
             performanceObjective.Description = description;
             performanceObjective.CreatedDate = DateTime.Now;
 
