@@ -2,7 +2,10 @@ using System;
 using System.Linq;
 using Domain.MainBoundedContext.ControlModule.Aggregates.AssetAgg;
 using Domain.MainBoundedContext.ControlModule.Aggregates.AssetDisposalAgg;
+using Domain.MainBoundedContext.ControlModule.Aggregates.AssetMovementHistoryAgg;
 using Domain.MainBoundedContext.ControlModule.Aggregates.DirectPurchaseAgg;
+using Domain.MainBoundedContext.ControlModule.Aggregates.GoodsDispatchNoteAgg;
+using Domain.MainBoundedContext.ControlModule.Aggregates.GoodsReceivedNoteAgg;
 using Domain.MainBoundedContext.ControlModule.Aggregates.InventoryAgg;
 using Domain.MainBoundedContext.ControlModule.Aggregates.InvoiceAgg;
 using Domain.MainBoundedContext.ControlModule.Aggregates.ItemRegisterAgg;
@@ -108,6 +111,10 @@ namespace Domain.MainBoundedContext.Tests.Jobs
             Assert.Null(item.InventoryCategoryId);
             Assert.Null(item.InventoryPackageTypeId);
             Assert.Null(item.InventoryUnitOfMeasureId);
+
+            Assert.Null(GoodsReceivedNoteFactory.CreateGoodsReceivedNote(Guid.NewGuid(), Guid.NewGuid(), Guid.Empty, 0, 0, null, false, null, null, null, null, null).LocationId);
+            Assert.Null(GoodsDispatchNoteFactory.CreateDispatch(Guid.NewGuid(), Guid.NewGuid(), Guid.Empty, Guid.NewGuid(), 0, null, null, null).LocationId);
+            Assert.Null(AssetMovementHistoryFactory.CreateAssetMovementHistory(Guid.NewGuid(), null, Guid.NewGuid(), null, Guid.Empty, "s", "r", null, 0).DestinationLocationId);
 
             Assert.Null(SupplierFactory.CreateSupplier(Guid.Empty, "Acme", null, 30, null).SupplierTypeId);
             var typeId = Guid.NewGuid();
