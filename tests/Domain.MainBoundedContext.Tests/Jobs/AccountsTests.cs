@@ -15,9 +15,11 @@ namespace Domain.MainBoundedContext.Tests.Jobs
     using AccountsModule.Aggregates.BankReconciliationEntryAgg;
     using AccountsModule.Aggregates.BankToBankRequestAgg;
     using AccountsModule.Aggregates.ChartOfAccountAgg;
+    using AccountsModule.Aggregates.CommissionSplitAgg;
     using AccountsModule.Aggregates.CreditBatchEntryAgg;
     using AccountsModule.Aggregates.CustomerAccountAgg;
     using AccountsModule.Aggregates.DebitTypeAgg;
+    using AccountsModule.Aggregates.DirectDebitRequestLogAgg;
     using AccountsModule.Aggregates.InterAccountTransferBatchAgg;
     using AccountsModule.Aggregates.InterAccountTransferBatchEntryAgg;
     using AdministrationModule.Aggregates.BranchAgg;
@@ -215,6 +217,24 @@ namespace Domain.MainBoundedContext.Tests.Jobs
 
             Assert.Equal(Ids(withCents), Ids(store.Query(AlternateChannelReconciliationEntrySpecifications.AlternateChannelReconciliationEntryFullText(
                 period, (int)RecFilter.Amount, 12500.50m.ToString("N2")))));
+        }
+
+        [Fact]
+        public void TextFilters_SearchTheFieldTheyName()
+        {
+            var byReference = DirectDebitRequestLogFactory.CreateDirectDebitRequestLog(null, null, null, null, null, null, null, null, null, null, null, null,
+                null, "BR-07", null, null, null, null, null, null, null, "DD-2026-07", null, null, null, null, null, null, null, null, null);
+            var byBranchCode = DirectDebitRequestLogFactory.CreateDirectDebitRequestLog(null, null, null, null, null, null, null, null, null, null, null, null,
+                null, "DD-07", null, null, null, null, null, null, null, "X", null, null, null, null, null, null, null, null, null);
+            var commission = Guid.NewGuid();
+            var excise = CommissionSplitFactory.CreateCommissionSplit(commission, Guid.NewGuid(), "Excise duty", 10, false);
+            var income = CommissionSplitFactory.CreateCommissionSplit(commission, Guid.NewGuid(), "Fee income", 90, true);
+            var store = new InMemoryStore();
+            store.Add(byReference, byBranchCode, excise, income);
+
+            Assert.Equal(Ids(byReference), Ids(store.Query(DirectDebitRequestLogSpecifications.DirectDebitRequestLogesWithStatusDateAndFilter(
+                From, To, "DD-", (int)DirectDebitRequestLogFilter.Reference))));
+            Assert.Equal(Ids(excise), Ids(store.Query(CommissionSplitSpecifications.CommissionSplitWithLevyIdAndFilterText(commission, "excise"))));
         }
 
         private static AccruedInterestBatch Accrual(Guid branchId, string reference)
