@@ -56,7 +56,7 @@ namespace Domain.MainBoundedContext.ControlModule.Aggregates.InvoiceAgg
                 var specificationSupplier = new DirectSpecification<Invoice>(c => c.Supplier.Description.Contains(text));
                 var specificationUser = new DirectSpecification<Invoice>(c => c.CreatedBy.Contains(text));
 
-                var specificationText = (Specification<Invoice>) specificationSupplier | (Specification<Invoice>) specificationUser;
+                var specificationText = specificationSupplier | specificationUser;
 
                 var referenceNumber = 0;
 

@@ -57,7 +57,7 @@ namespace Domain.MainBoundedContext.ControlModule.Aggregates.PurchaseOrderAgg
                 var specificationUser = new DirectSpecification<PurchaseOrder>(c => c.CreatedBy.Contains(text));
 
                 // The text must match either the supplier description or the CreatedBy user name.
-                var specificationText = (Specification<PurchaseOrder>) specificationSupplier | (Specification<PurchaseOrder>) specificationUser;
+                var specificationText = specificationSupplier | specificationUser;
 
                 var referenceNumber = 0;
 

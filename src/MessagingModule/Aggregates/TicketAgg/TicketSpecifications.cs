@@ -48,13 +48,13 @@ namespace Domain.MainBoundedContext.MessagingModule.Aggregates.TicketAgg
                 // Text matches as a substring of the first or last name of the raising or the
                 // assigned relationship manager, or, when it parses as a number, the reference
                 // number. The alternatives are ORed together, then ANDed with the base filter.
-                var matchText = (Specification<Ticket>)matchRelatinshipManagerFirstNameAndLastName | (Specification<Ticket>)matchRelatinshipManagerLastName 
-                    | (Specification<Ticket>)matchAssignedToFirstNameAndLastName | (Specification<Ticket>)matchAssignedToLastName;
+                var matchText = matchRelatinshipManagerFirstNameAndLastName | matchRelatinshipManagerLastName 
+                    | matchAssignedToFirstNameAndLastName | matchAssignedToLastName;
                 
                 Int32 referenceNumber = 0 ;
                 if (Int32.TryParse(text.StripPunctuation(), NumberStyles.Any, CultureInfo.CurrentCulture, out referenceNumber))
                 {
-                    matchText |= (Specification<Ticket>)new DirectSpecification<Ticket>(x => x.ReferenceNumber == referenceNumber);
+                    matchText |= new DirectSpecification<Ticket>(x => x.ReferenceNumber == referenceNumber);
                 }
                 spec &= matchText;
             }  
