@@ -39,17 +39,17 @@ namespace Domain.MainBoundedContext.MessagingModule.Aggregates.TicketAgg
             // Null, empty or whitespace-only text adds no text filter.
             if(!String.IsNullOrWhiteSpace(text))
             {
-                DirectSpecification<Ticket> matchRelatinshipManagerFirstNameAndLastName = new DirectSpecification<Ticket>(c => c.RelationshipManager.Employee.Customer.Individual.FirstName.Contains(text));
-                DirectSpecification<Ticket> matchRelatinshipManagerLastName = new DirectSpecification<Ticket>(c => c.RelationshipManager.Employee.Customer.Individual.LastName.Contains(text));
+                DirectSpecification<Ticket> matchRelationshipManagerFirstName = new DirectSpecification<Ticket>(c => c.RelationshipManager.Employee.Customer.Individual.FirstName.Contains(text));
+                DirectSpecification<Ticket> matchRelationshipManagerLastName = new DirectSpecification<Ticket>(c => c.RelationshipManager.Employee.Customer.Individual.LastName.Contains(text));
 
-                DirectSpecification<Ticket> matchAssignedToFirstNameAndLastName = new DirectSpecification<Ticket>(c => c.AssignedTo.Employee.Customer.Individual.FirstName.Contains(text));
+                DirectSpecification<Ticket> matchAssignedToFirstName = new DirectSpecification<Ticket>(c => c.AssignedTo.Employee.Customer.Individual.FirstName.Contains(text));
                 DirectSpecification<Ticket> matchAssignedToLastName = new DirectSpecification<Ticket>(c => c.AssignedTo.Employee.Customer.Individual.LastName.Contains(text));
                 
                 // Text matches as a substring of the first or last name of the raising or the
                 // assigned relationship manager, or, when it parses as a number, the reference
                 // number. The alternatives are ORed together, then ANDed with the base filter.
-                var matchText = matchRelatinshipManagerFirstNameAndLastName | matchRelatinshipManagerLastName 
-                    | matchAssignedToFirstNameAndLastName | matchAssignedToLastName;
+                var matchText = matchRelationshipManagerFirstName | matchRelationshipManagerLastName 
+                    | matchAssignedToFirstName | matchAssignedToLastName;
                 
                 Int32 referenceNumber = 0 ;
                 if (Int32.TryParse(text.StripPunctuation(), NumberStyles.Any, CultureInfo.CurrentCulture, out referenceNumber))
