@@ -15,15 +15,15 @@ namespace Domain.MainBoundedContext.AdministrationModule.Aggregates.ReportAgg
         /// </summary>
         public static Report CreateReport(Guid? parentId, string reportName, string reportPath, string reportQuery, int category)
         {
-            var agency = new Report();
-            agency.GenerateNewIdentity();
-            agency.ParentId = parentId;
-            agency.ReportName = reportName;
-            agency.ReportPath = reportPath;
-            agency.ReportQuery = reportQuery;
-            agency.Category = category;
-            agency.CreatedDate = DateTime.Now;
-            return agency;
+            var report = new Report();
+            report.GenerateNewIdentity();
+            report.ParentId = parentId;
+            report.ReportName = reportName;
+            report.ReportPath = reportPath;
+            report.ReportQuery = reportQuery;
+            report.Category = category;
+            report.CreatedDate = DateTime.Now;
+            return report;
         }
     }
 }

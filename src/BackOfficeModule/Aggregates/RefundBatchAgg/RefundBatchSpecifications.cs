@@ -41,9 +41,9 @@ namespace Domain.MainBoundedContext.BackOfficeModule.Aggregates.RefundBatchAgg
                 var batchNumber = 0;
                 if (int.TryParse(text.StripPunctuation(), out batchNumber))
                 {
-                    Specification<RefundBatch> totalSpec = new DirectSpecification<RefundBatch>(x => x.BatchNumber == batchNumber && x.CreatedDate >= startDate && x.CreatedDate <= endDate && x.Status == status);
+                    Specification<RefundBatch> batchNumberSpec = new DirectSpecification<RefundBatch>(x => x.BatchNumber == batchNumber && x.CreatedDate >= startDate && x.CreatedDate <= endDate && x.Status == status);
                     // The batch number clause keeps the date range and status conditions.
-                    spec = spec | totalSpec;
+                    spec = spec | batchNumberSpec;
                 }
                     
 
@@ -71,9 +71,9 @@ namespace Domain.MainBoundedContext.BackOfficeModule.Aggregates.RefundBatchAgg
 				var batchNumber = 0;
 				if (int.TryParse(text.StripPunctuation(), out batchNumber))
 				{
-					Specification<RefundBatch> totalSpec = new DirectSpecification<RefundBatch>(x => x.BatchNumber == batchNumber && x.CreatedDate >= startDate && x.CreatedDate <= endDate && x.Status == status);
+					Specification<RefundBatch> batchNumberSpec = new DirectSpecification<RefundBatch>(x => x.BatchNumber == batchNumber && x.CreatedDate >= startDate && x.CreatedDate <= endDate && x.Status == status);
 					// As above, the batch number clause keeps the date and status conditions.
-					spec = spec | totalSpec;
+					spec = spec | batchNumberSpec;
 				}
 
 
@@ -100,10 +100,10 @@ namespace Domain.MainBoundedContext.BackOfficeModule.Aggregates.RefundBatchAgg
 				var batchNumber = 0;
 				if (int.TryParse(text.StripPunctuation(), out batchNumber))
 				{
-					Specification<RefundBatch> totalSpec = new DirectSpecification<RefundBatch>(x => x.BatchNumber == batchNumber && x.CreatedDate >= startDate && x.CreatedDate <= endDate && x.BranchId == branchId && x.Status == status);
+					Specification<RefundBatch> batchNumberSpec = new DirectSpecification<RefundBatch>(x => x.BatchNumber == batchNumber && x.CreatedDate >= startDate && x.CreatedDate <= endDate && x.BranchId == branchId && x.Status == status);
 					// The batch number clause keeps the branch, date and status conditions, so a
 					// numeric search stays within the branch.
-					spec = spec | totalSpec;
+					spec = spec | batchNumberSpec;
 				}
 
 

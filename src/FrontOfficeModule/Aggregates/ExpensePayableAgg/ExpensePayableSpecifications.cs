@@ -26,14 +26,13 @@ namespace Domain.MainBoundedContext.FrontOfficeModule.Aggregates.ExpensePayableA
             Specification<ExpensePayable> spec = new DirectSpecification<ExpensePayable>(x => x.CreatedDate >= startDate && x.CreatedDate <= endDate && x.Status == status);
             if (!string.IsNullOrWhiteSpace(text))
             {
-                // This clause matches CreatedBy. The text clauses become SQL LIKE, so a null
-                // column never matches.
-                Specification<ExpensePayable> auditedBySpecification = new DirectSpecification<ExpensePayable>(c => c.CreatedBy.Contains(text));
+                // The text clauses become SQL LIKE, so a null column never matches.
+                Specification<ExpensePayable> createdBySpecification = new DirectSpecification<ExpensePayable>(c => c.CreatedBy.Contains(text));
                 Specification<ExpensePayable> remarksSpecification = new DirectSpecification<ExpensePayable>(c => c.Remarks.Contains(text));
                 Specification<ExpensePayable> documentReferenceSpec = new DirectSpecification<ExpensePayable>(c => c.DocumentReferenceNumber.Contains(text));
                 // A match in any one of the three text fields is enough. The date and status
                 // conditions still apply.
-                spec &= auditedBySpecification | remarksSpecification | documentReferenceSpec;
+                spec &= createdBySpecification | remarksSpecification | documentReferenceSpec;
 
                 int number = 0;
                 // If the parse fails or the number does not fit in an int, no voucher clause is
@@ -59,10 +58,10 @@ namespace Domain.MainBoundedContext.FrontOfficeModule.Aggregates.ExpensePayableA
             Specification<ExpensePayable> spec = new DirectSpecification<ExpensePayable>(x => x.CreatedDate >= startDate && x.CreatedDate <= endDate);
             if (!string.IsNullOrWhiteSpace(text))
             {
-                Specification<ExpensePayable> auditedBySpecification = new DirectSpecification<ExpensePayable>(c => c.CreatedBy.Contains(text));
+                Specification<ExpensePayable> createdBySpecification = new DirectSpecification<ExpensePayable>(c => c.CreatedBy.Contains(text));
                 Specification<ExpensePayable> remarksSpecification = new DirectSpecification<ExpensePayable>(c => c.Remarks.Contains(text));
                 Specification<ExpensePayable> documentReferenceSpec = new DirectSpecification<ExpensePayable>(c => c.DocumentReferenceNumber.Contains(text));
-                spec &= auditedBySpecification | remarksSpecification | documentReferenceSpec;
+                spec &= createdBySpecification | remarksSpecification | documentReferenceSpec;
 
                 int number = 0;
                 if (int.TryParse(text.StripPunctuation(), out number))
