@@ -36,15 +36,18 @@ namespace Domain.MainBoundedContext.BackOfficeModule.Aggregates.RefundBatchAgg
                 Specification<RefundBatch> createdBySpec = new DirectSpecification<RefundBatch>(c => c.CreatedBy.Contains(text));
                 // Text must appear in at least one of branch, posting period, reference or
                 // creator.
-                spec = spec & (nameSpec | postingPeriodSpec | referenceSpec | createdBySpec);
+                Specification<RefundBatch> textSpec = nameSpec | postingPeriodSpec | referenceSpec | createdBySpec;
 
                 var batchNumber = 0;
                 if (int.TryParse(text.StripPunctuation(), out batchNumber))
                 {
-                    Specification<RefundBatch> batchNumberSpec = new DirectSpecification<RefundBatch>(x => x.BatchNumber == batchNumber && x.CreatedDate >= startDate && x.CreatedDate <= endDate && x.Status == status);
-                    // The batch number clause keeps the date range and status conditions.
-                    spec = spec | batchNumberSpec;
+                    Specification<RefundBatch> batchNumberSpec = new DirectSpecification<RefundBatch>(x => x.BatchNumber == batchNumber);
+                    // The batch number is an alternative to the text matches, so the date range
+                    // and status conditions still apply.
+                    textSpec = textSpec | batchNumberSpec;
                 }
+
+                spec = spec & textSpec;
                     
 
             }
@@ -66,15 +69,17 @@ namespace Domain.MainBoundedContext.BackOfficeModule.Aggregates.RefundBatchAgg
 				Specification<RefundBatch> nameSpec = new DirectSpecification<RefundBatch>(c => c.Branch.Description.Contains(text));                
 				Specification<RefundBatch> referenceSpec = new DirectSpecification<RefundBatch>(c => c.Reference.Contains(text));
 				Specification<RefundBatch> createdBySpec = new DirectSpecification<RefundBatch>(c => c.CreatedBy.Contains(text));
-				spec = spec & (nameSpec | referenceSpec | createdBySpec);
+				Specification<RefundBatch> textSpec = nameSpec | referenceSpec | createdBySpec;
 
 				var batchNumber = 0;
 				if (int.TryParse(text.StripPunctuation(), out batchNumber))
 				{
-					Specification<RefundBatch> batchNumberSpec = new DirectSpecification<RefundBatch>(x => x.BatchNumber == batchNumber && x.CreatedDate >= startDate && x.CreatedDate <= endDate && x.Status == status);
-					// As above, the batch number clause keeps the date and status conditions.
-					spec = spec | batchNumberSpec;
+					Specification<RefundBatch> batchNumberSpec = new DirectSpecification<RefundBatch>(x => x.BatchNumber == batchNumber);
+					// As above, the date and status conditions still apply to the batch number.
+					textSpec = textSpec | batchNumberSpec;
 				}
+
+				spec = spec & textSpec;
 
 
 			}
@@ -95,16 +100,18 @@ namespace Domain.MainBoundedContext.BackOfficeModule.Aggregates.RefundBatchAgg
 				Specification<RefundBatch> nameSpec = new DirectSpecification<RefundBatch>(c => c.Branch.Description.Contains(text));
 				Specification<RefundBatch> referenceSpec = new DirectSpecification<RefundBatch>(c => c.Reference.Contains(text));
 				Specification<RefundBatch> createdBySpec = new DirectSpecification<RefundBatch>(c => c.CreatedBy.Contains(text));
-				spec = spec & (nameSpec | referenceSpec | createdBySpec);
+				Specification<RefundBatch> textSpec = nameSpec | referenceSpec | createdBySpec;
 
 				var batchNumber = 0;
 				if (int.TryParse(text.StripPunctuation(), out batchNumber))
 				{
-					Specification<RefundBatch> batchNumberSpec = new DirectSpecification<RefundBatch>(x => x.BatchNumber == batchNumber && x.CreatedDate >= startDate && x.CreatedDate <= endDate && x.BranchId == branchId && x.Status == status);
-					// The batch number clause keeps the branch, date and status conditions, so a
-					// numeric search stays within the branch.
-					spec = spec | batchNumberSpec;
+					Specification<RefundBatch> batchNumberSpec = new DirectSpecification<RefundBatch>(x => x.BatchNumber == batchNumber);
+					// The branch, date and status conditions still apply to the batch number, so
+					// a numeric search stays within the branch.
+					textSpec = textSpec | batchNumberSpec;
 				}
+
+				spec = spec & textSpec;
 
 
 			}

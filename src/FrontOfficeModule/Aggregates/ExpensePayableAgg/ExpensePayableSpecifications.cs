@@ -32,7 +32,7 @@ namespace Domain.MainBoundedContext.FrontOfficeModule.Aggregates.ExpensePayableA
                 Specification<ExpensePayable> documentReferenceSpec = new DirectSpecification<ExpensePayable>(c => c.DocumentReferenceNumber.Contains(text));
                 // A match in any one of the three text fields is enough. The date and status
                 // conditions still apply.
-                spec &= createdBySpecification | remarksSpecification | documentReferenceSpec;
+                Specification<ExpensePayable> textSpecification = createdBySpecification | remarksSpecification | documentReferenceSpec;
 
                 int number = 0;
                 // If the parse fails or the number does not fit in an int, no voucher clause is
@@ -42,8 +42,10 @@ namespace Domain.MainBoundedContext.FrontOfficeModule.Aggregates.ExpensePayableA
                     Specification<ExpensePayable> numberSpecification = new DirectSpecification<ExpensePayable>(x => x.VoucherNumber == number);
                     // A payable whose VoucherNumber equals the parsed number matches without a
                     // text match, but the date range and status conditions still apply.
-                    spec |= numberSpecification & new DirectSpecification<ExpensePayable>(x => x.CreatedDate >= startDate && x.CreatedDate <= endDate && x.Status == status);
+                    textSpecification |= numberSpecification;
                 }
+
+                spec &= textSpecification;
             }
             return spec;
         }
@@ -61,14 +63,16 @@ namespace Domain.MainBoundedContext.FrontOfficeModule.Aggregates.ExpensePayableA
                 Specification<ExpensePayable> createdBySpecification = new DirectSpecification<ExpensePayable>(c => c.CreatedBy.Contains(text));
                 Specification<ExpensePayable> remarksSpecification = new DirectSpecification<ExpensePayable>(c => c.Remarks.Contains(text));
                 Specification<ExpensePayable> documentReferenceSpec = new DirectSpecification<ExpensePayable>(c => c.DocumentReferenceNumber.Contains(text));
-                spec &= createdBySpecification | remarksSpecification | documentReferenceSpec;
+                Specification<ExpensePayable> textSpecification = createdBySpecification | remarksSpecification | documentReferenceSpec;
 
                 int number = 0;
                 if (int.TryParse(text.StripPunctuation(), out number))
                 {
                     Specification<ExpensePayable> numberSpecification = new DirectSpecification<ExpensePayable>(x => x.VoucherNumber == number);
-                    spec |= numberSpecification & new DirectSpecification<ExpensePayable>(x => x.CreatedDate >= startDate && x.CreatedDate <= endDate);
+                    textSpecification |= numberSpecification;
                 }
+
+                spec &= textSpecification;
             }
             return spec;
         }

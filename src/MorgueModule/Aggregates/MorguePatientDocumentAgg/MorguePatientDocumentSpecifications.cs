@@ -83,15 +83,17 @@ namespace Domain.MainBoundedContext.MorgueModule.Aggregates.MorguePatientDocumen
 
                 // The text matches are ANDed, so they narrow the patient's documents and never
                 // widen them.
-                spec = spec.And(spec10 | spec11 | spec15 | spec17 | spec18 | spec21 | spec22 | spec23 | spec40 | spec41 | spec42);
+                var textSpec = spec10 | spec11 | spec15 | spec17 | spec18 | spec21 | spec22 | spec23 | spec40 | spec41 | spec42;
 
                 int nText;
                 if (int.TryParse(text.StripPunctuation(), out nText))
                 {
                     var spec30 = new DirectSpecification<MorguePatientDocument>(x => x.MorguePatient.SerialNumber == nText);
                     // The patient-id condition still applies to a serial-number match.
-                    spec = spec.Or(spec30.And(new DirectSpecification<MorguePatientDocument>(x => x.MorguePatientId == morguePatientId)));
+                    textSpec = textSpec.Or(spec30);
                 }
+
+                spec = spec.And(textSpec);
             }
             return spec;
         }

@@ -150,7 +150,7 @@ namespace Domain.MainBoundedContext.MorgueModule.Aggregates.MorguePatientSampleA
 
                 // ReSharper restore ConvertToLambdaExpression
 
-                specification &= spec | firstNameSpec | lastNameSpec | identityCardNumberSpec |
+                Specification<MorguePatientSample> textSpecification = spec | firstNameSpec | lastNameSpec | identityCardNumberSpec |
                     cityNameSpec | postalCodeSpec | address1Spec | address2Spec | addressStreetSpec |
                     personnelFirstNameSpec | personnelOtherNamesSpec;
                 int serialNum = 0;
@@ -158,8 +158,10 @@ namespace Domain.MainBoundedContext.MorgueModule.Aggregates.MorguePatientSampleA
                     var patientSerialNumSpec = new DirectSpecification<MorguePatientSample>(
                         x => x.MorguePatient.SerialNumber == serialNum);
                     // The deceased limit still applies to a serial number match.
-                    specification |= patientSerialNumSpec & new DirectSpecification<MorguePatientSample>(x => x.MorguePatientId == morguePatientId);
+                    textSpecification |= patientSerialNumSpec;
                 }
+
+                specification &= textSpecification;
             }
 
             return specification;
