@@ -30,9 +30,6 @@ namespace Domain.MainBoundedContext.AccountsModule.Aggregates.BankToBankRequestA
         public string PaymentReferenceCode { get; set; }
         public string PaymentCode { get; set; }
         public string PaymentMode { get; set; }
-        /// <summary>
-        /// The TotalValueAmount search filter compares this field, not TotalAmount.
-        /// </summary>
         public decimal PaymentAmount { get; set; }
         public string AdditionalInfo { get; set; }
         public string AccountNumber { get; set; }

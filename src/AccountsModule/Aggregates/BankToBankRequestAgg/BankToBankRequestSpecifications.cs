@@ -66,7 +66,7 @@ namespace Domain.MainBoundedContext.AccountsModule.Aggregates.BankToBankRequestA
                         decimal totalValue;
                         if (decimal.TryParse(text.StripPunctuation(), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out totalValue))
                         {
-                            baseSpec &= new DirectSpecification<BankToBankRequest>(x => x.PaymentAmount == totalValue);
+                            baseSpec &= new DirectSpecification<BankToBankRequest>(x => x.TotalAmount == totalValue);
                         }
                         break;
                     case BankToBankRequestFilter.SerialNumber:
@@ -131,7 +131,7 @@ namespace Domain.MainBoundedContext.AccountsModule.Aggregates.BankToBankRequestA
                         decimal totalValue;
                         if (decimal.TryParse(text.StripPunctuation(), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out totalValue))
                         {
-                            baseSpec &= new DirectSpecification<BankToBankRequest>(x => x.PaymentAmount == totalValue);
+                            baseSpec &= new DirectSpecification<BankToBankRequest>(x => x.TotalAmount == totalValue);
                         }
                         break;
                     case BankToBankRequestFilter.SerialNumber:
@@ -192,7 +192,7 @@ namespace Domain.MainBoundedContext.AccountsModule.Aggregates.BankToBankRequestA
                         decimal totalValue;
                         if (decimal.TryParse(text.StripPunctuation(), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out totalValue))
                         {
-                            baseSpec &= new DirectSpecification<BankToBankRequest>(x => x.PaymentAmount == totalValue);
+                            baseSpec &= new DirectSpecification<BankToBankRequest>(x => x.TotalAmount == totalValue);
                         }
                         break;
                     case BankToBankRequestFilter.SerialNumber:
