@@ -61,15 +61,18 @@ namespace Domain.MainBoundedContext.AccountsModule.Aggregates.AlternateChannelAc
                 {
                     case CustomerFilter.MemberName:
                         {
-                            // In the MemberName branch the text is read as an account number and
-                            // matched exactly on AccountNumber, not against a name. Text that does
-                            // not parse to an integer adds no condition, so the date range is then
-                            // the only filter.
+                            // In the MemberName branch text that parses to an integer is read as
+                            // an account number and matched exactly on AccountNumber. Any other
+                            // text is matched against the member's first, last or company name.
                             text = text.ExtactAccountNumber();
                             int serialNumber;
                             if (int.TryParse(text.StripPunctuation(), out serialNumber))
                             {
                                 specification = specification & new DirectSpecification<AlternateChannelActivationRequest>(x => x.Customer.AccountNumber == serialNumber);
+                            }
+                            else
+                            {
+                                specification = specification & new DirectSpecification<AlternateChannelActivationRequest>(c => System.Data.Entity.SqlServer.SqlFunctions.PatIndex(text, c.Customer.Individual.FirstName) > 0 || System.Data.Entity.SqlServer.SqlFunctions.PatIndex(text, c.Customer.Individual.LastName) > 0 || System.Data.Entity.SqlServer.SqlFunctions.PatIndex(text, c.Customer.NonIndividual.Description) > 0);
                             }
 
                             break;
