@@ -3,7 +3,6 @@ using Domain.MainBoundedContext.ValueObjects;
 using Domain.Seedwork;
 using System;
 using System.ComponentModel.DataAnnotations;
-using System.ComponentModel.DataAnnotations.Schema;
 
 namespace Domain.MainBoundedContext.RegistryModule.Aggregates.EnrollmentRequestNextOfKinAgg
 {
@@ -63,12 +62,7 @@ namespace Domain.MainBoundedContext.RegistryModule.Aggregates.EnrollmentRequestN
         public string Remarks { get; set; }
         [Required]
         public bool IsNextOfKin { get; set; }
-        /// <summary>
-        /// NotMapped means this flag is never saved, so after a reload from the database it is
-        /// always false.
-        /// </summary>
         [Required]
-        [NotMapped]
         public bool IsNominee { get; set; }
         [Required]
         public bool IsBenevolentSpouse { get; set; }
