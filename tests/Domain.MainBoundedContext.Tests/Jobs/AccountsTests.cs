@@ -54,6 +54,7 @@ namespace Domain.MainBoundedContext.Tests.Jobs
             var old = Request(equity.Id, "TRX-002", 500m);
             old.CreatedDate = DateTime.Now.AddDays(-10);
             var other = Request(equity.Id, "PAY-003", 500m);
+            other.TotalAmount = 750m;
 
             var store = new InMemoryStore();
             store.Add(branch, bank, equity, customer, account, debitType, batch, toEquity, toBank, recent, old, other);
@@ -62,6 +63,8 @@ namespace Domain.MainBoundedContext.Tests.Jobs
                 batch.Id, 0, "equity", (int)InterAccountTransferBatchEntryFilter.ChartOfAccountName))));
             Assert.Equal(Ids(recent), Ids(store.Query(BankToBankRequestSpecifications.BankToBankRequestWithStatus(
                 0, From, To, "trx", (int)BankToBankRequestFilter.TransactionReferenceCode))));
+            Assert.Equal(Ids(other), Ids(store.Query(BankToBankRequestSpecifications.BankToBankRequestWithStatus(
+                0, From, To, "750", (int)BankToBankRequestFilter.TotalValueAmount))));
         }
 
         [Fact]
@@ -116,10 +119,11 @@ namespace Domain.MainBoundedContext.Tests.Jobs
         }
 
         [Fact]
-        public void ActivationRequestSearch_ReadsAccountAndMemberNumbersWithinDateRange()
+        public void ActivationRequestSearch_ReadsAccountAndMemberNumbersAndNamesWithinDateRange()
         {
             var c42 = NewCustomer(42, 7, 1, "R1-xyz", "north");
             var c7 = NewCustomer(7, 123, 2, "abc-ref", "south");
+            c42.Individual = new Individual("Jane", "Wanjiru", null, null);
             var r42 = ActivationRequest(c42, "acc12");
             var r7 = ActivationRequest(c7, null);
             var old = ActivationRequest(c7, null);
@@ -131,6 +135,7 @@ namespace Domain.MainBoundedContext.Tests.Jobs
                 AlternateChannelActivationRequestSpecifications.AlternateChannelActivationRequestFullText(From, To, text, (int)filter)));
 
             Assert.Equal(Ids(r7), find("001-000123-01", CustomerFilter.MemberName));
+            Assert.Equal(Ids(r42), find("wanjiru", CustomerFilter.MemberName));
             Assert.Equal(Ids(r42), find("M-0042", CustomerFilter.MemberNumber));
             Assert.Equal(Ids(r7), find("ABC", CustomerFilter.UserReference1));
             Assert.Equal(Ids(r42, r7), find("xyz", CustomerFilter.Account));

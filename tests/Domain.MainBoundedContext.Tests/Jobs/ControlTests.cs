@@ -229,6 +229,7 @@ namespace Domain.MainBoundedContext.Tests.Jobs
             Assert.Equal(Ids(order), IdsOf(store, PurchaseOrderSpecifications.PurchaseOrderFullText("3,001")));
             Assert.Equal(Ids(order, otherOrder), IdsOf(store, PurchaseOrderSpecifications.PurchaseOrderFullText("ACME")));
             Assert.Equal(Ids(invoice), IdsOf(store, InvoiceSpecifications.InvoiceFullText("6001")));
+            Assert.Equal(Ids(invoice), IdsOf(store, InvoiceSpecifications.InvoiceByRecordStatusWithDateRange(invoice.RecordStatus, "6001", Today, Today)));
             Assert.Equal(Ids(order), IdsOf(store, PurchaseOrderSpecifications.PurchaseOrderBySupplierIdWithTextAndStatuses(acme.Id, 1, 1, "3001")));
             Assert.Equal(Ids(order, otherOrder), IdsOf(store, PurchaseOrderSpecifications.PurchaseOrderBySupplierIdWithTextAndStatuses(acme.Id, 1, 1, "PO")));
         }

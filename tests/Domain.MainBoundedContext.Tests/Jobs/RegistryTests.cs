@@ -1,4 +1,6 @@
 using System;
+using System.Data.Entity;
+using System.Data.Entity.Infrastructure;
 using System.Linq;
 using Domain.MainBoundedContext.RegistryModule.Aggregates.AdministrativeDivisionAgg;
 using Domain.MainBoundedContext.RegistryModule.Aggregates.CustomerAgg;
@@ -6,6 +8,7 @@ using Domain.MainBoundedContext.RegistryModule.Aggregates.EducationRegisterAgg;
 using Domain.MainBoundedContext.RegistryModule.Aggregates.EducationVenueAgg;
 using Domain.MainBoundedContext.RegistryModule.Aggregates.EmployerAgg;
 using Domain.MainBoundedContext.RegistryModule.Aggregates.EnrollmentRequestAgg;
+using Domain.MainBoundedContext.RegistryModule.Aggregates.EnrollmentRequestNextOfKinAgg;
 using Domain.MainBoundedContext.RegistryModule.Aggregates.LoanProductExemptionAgg;
 using Domain.MainBoundedContext.RegistryModule.Aggregates.LoanProductExemptionEntryAgg;
 using Domain.MainBoundedContext.RegistryModule.Aggregates.MembershipClassAgg;
@@ -97,6 +100,18 @@ namespace Domain.MainBoundedContext.Tests.Jobs
 
             Assert.Equal(given, keys(linked));
             Assert.Equal(new Guid?[7], keys(empty));
+        }
+
+        [Fact]
+        public void Enrollment_next_of_kin_nominee_flag_is_stored_with_the_others()
+        {
+            var builder = new DbModelBuilder();
+            builder.Ignore<EnrollmentRequest>();
+            builder.Entity<EnrollmentRequestNextOfKin>();
+            var columns = builder.Build(new DbProviderInfo("System.Data.SqlClient", "2008")).StoreModel.EntityTypes.Single().Properties.Select(p => p.Name);
+
+            Assert.Contains("IsNominee", columns);
+            Assert.Contains("IsNextOfKin", columns);
         }
 
         [Fact]
